@@ -1,0 +1,156 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using Boo.Lang.Runtime;
+using pumpkin.display;
+using UnityEngine;
+
+[Serializable]
+public class uicamera_smi : MonoBehaviour
+{
+	private float ww;
+
+	private float hh;
+
+	private float per_x;
+
+	private float per_y;
+
+	private Stage stage;
+
+	public MovieClip smiclip;
+
+	public MovieClip shdclip;
+
+	public MovieClip pointbtn;
+
+	public virtual void Start()
+	{
+		MovieClipOverlayCameraBehaviour movieClipOverlayCameraBehaviour = (MovieClipOverlayCameraBehaviour)GetComponent(typeof(MovieClipOverlayCameraBehaviour));
+		stage = movieClipOverlayCameraBehaviour.stage;
+		ww = Screen.width;
+		hh = Screen.height;
+		per_x = ww/1280;
+		per_y = hh/800;
+	}
+
+	public virtual void shdswfinit(MovieClip targetswf)//whole shadow part
+	{
+		int num = 0;
+		Color colorTransform = targetswf.colorTransform;
+		float num2;
+		colorTransform.r = num2 = (float)num;
+		Color colorTransform2;
+		targetswf.colorTransform = colorTransform2 = colorTransform;
+		num = 0;
+		Color colorTransform3 = targetswf.colorTransform;
+		float num3;
+		colorTransform3.g = num3 = (float)num;
+		Color colorTransform4;
+		targetswf.colorTransform = colorTransform4 = colorTransform3;
+		num = 0;
+		Color colorTransform5 = targetswf.colorTransform;
+		float num4;
+		colorTransform5.b = num4 = (float)num;
+		Color colorTransform6;
+		targetswf.colorTransform = colorTransform6 = colorTransform5;
+		targetswf.scaleX = per_x*2;
+		targetswf.scaleY = per_y*2;
+		targetswf.x = ww/2+3*per_x+25*per_x;
+		targetswf.y = hh-114*per_y;
+		targetswf.name = "shdswf";
+		stage.addChild(targetswf);
+	}
+
+	public virtual IEnumerator smiswfinit(MovieClip targetswf)//Smart phone frame.whole
+	{
+		targetswf.scaleX = per_x*2;
+		targetswf.scaleY = per_y*2;
+		targetswf.x = ww/2+25*per_x;
+		targetswf.y = hh-118*per_y;
+		targetswf.name = "smiswf";
+		stage.addChild(targetswf);
+		targetswf.alpha = 0.4f;
+		int jinsik = 1;
+		while (true)
+		{
+			if (jinsik < 30)
+			{
+				targetswf.alpha = targetswf.alpha+jinsik*0.02f;
+				yield return new WaitForSeconds(0.05f);
+				jinsik++;
+				continue;
+			}
+			break;
+		}
+	}
+
+	public virtual void removeswf(string namae)
+	{
+		if(!RuntimeServices.EqualityOperator(stage.getChildByName(namae),null)) stage.removeChild(stage.getChildByName(namae));
+	}
+
+	public virtual void smiappear(string type, string label)
+	{
+		thishide();
+		shdclip = new MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/smi_play.swf:", type), "_"), PlayerPrefs.GetString("language")));
+		smiclip = new MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/smi_play.swf:", type), "_"), PlayerPrefs.GetString("language")));
+		shdclip.gotoAndStop(label);
+		smiclip.gotoAndStop(label);
+		shdswfinit(shdclip);
+		StartCoroutine_Auto(smiswfinit(smiclip));
+	}
+
+	public virtual void itemdetailsmi(string itemname)
+	{
+		smiappear(itemname.Substring(5, 4), itemname.Substring(10, itemname.Length-10));
+	}
+
+	public virtual void trysuccessassent(string sminame)
+	{		
+		smiappear(sminame.Substring(5, 4), sminame.Substring(10, sminame.Length-10));
+		Debug.Log(sminame.Substring(10, sminame.Length-10));
+	}
+
+	public virtual void trystopassent()
+	{
+		if(!RuntimeServices.EqualityOperator(stage.getChildByName("smiswf"),null)) stage.removeChild(stage.getChildByName("smiswf"));
+		if(!RuntimeServices.EqualityOperator(stage.getChildByName("shdswf"),null)) stage.removeChild(stage.getChildByName("shdswf"));
+	}
+
+	public virtual void thishide()
+	{
+		removeswf("smiswf");
+		removeswf("shdswf");
+	}
+
+	public virtual IEnumerator oneshotsmi(string label) 
+	{
+		if (RuntimeServices.EqualityOperator(stage.getChildByName("smiswf"), null))
+		{
+			shdclip = new MovieClip(RuntimeServices.op_Addition("Flashs/smi_play.swf:syst_", PlayerPrefs.GetString("language")));
+			smiclip = new MovieClip(RuntimeServices.op_Addition("Flashs/smi_play.swf:syst_",PlayerPrefs.GetString("language")));
+			shdclip.gotoAndStop(label);
+			smiclip.gotoAndStop(label);
+			shdswfinit(shdclip);
+			StartCoroutine_Auto(smiswfinit(smiclip));
+			float num = 1.4f;
+			while (num > 0)//오랜시간동안 갱신반복 시간차
+			{
+				shdclip.alpha = num;
+				smiclip.alpha = num;
+				yield return null;
+				if (num < 0.2f)
+				{
+					thishide();
+					break;
+				}
+				num -= 0.02f;
+			}
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,162 @@
+using UnityEngine;
+using System.Collections;
+using Boo.Lang;
+[System.Serializable]
+public class spot_numlcommon : MonoBehaviour
+{
+	public Color colorstrong;
+	public Color colororigin;
+	public GameObject spotmark;
+	public GameObject target;
+	Vector3 oposition;
+	Vector3 cposition;
+	Vector3 hideposition;
+	public bool isunlock;
+	public GameObject aftergameobject;
+	Vector3 spotposition;
+	public bool ishaveobject;
+	public bool isgiveitem;
+	public GameObject comingitem;
+	public IEnumerator Start()
+	{
+		bool flag = true;
+		spotmark = transform.FindChild("_spotmark").gameObject;
+		spotposition = spotmark.transform.position;
+		target = transform.FindChild("_spottarget").gameObject;
+		spotmark.renderer.enabled = false;
+		target.renderer.enabled = false;
+		yield return null;
+		for (int i = 0; i < transform.parent.childCount; i++)
+		{
+			if (transform.parent.GetChild(i).name.Substring(0, 4) == "spot" && transform.parent.GetChild(i).name.Substring(10, transform.parent.GetChild(i).name.Length - 13) == name.Substring(10, name.Length - 10))
+			{
+				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				aftergameobject = transform.parent.GetChild(i).gameObject;
+				ishaveobject = true;
+			}
+			if (transform.parent.GetChild(i).name.Substring(0, 4) == "path" && transform.parent.GetChild(i).name.Substring(9, transform.parent.GetChild(i).name.Length - 12) == name.Substring(10, name.Length - 10))
+			{
+				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				aftergameobject = transform.parent.GetChild(i).gameObject;
+				ishaveobject = true;
+			}
+			if (transform.parent.GetChild(i).name.Substring(0, 4) == "mesh" && transform.parent.GetChild(i).name.Substring(5, transform.parent.GetChild(i).name.Length - 8) == name.Substring(10, name.Length - 10))
+			{
+				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				ishaveobject = true;
+			}
+		}
+		if (comingitem != null)
+		{
+			isgiveitem = true;
+		}
+		oposition = transform.position;
+		if (isgiveitem == flag)
+		{
+			hideposition = oposition;
+			isgiveitem = true;
+		}
+		if (ishaveobject == flag)
+		{
+			hideposition = oposition;
+			hideposition.y -= 2;
+			cposition = aftergameobject.transform.position;
+			aftergameobject.transform.position = hideposition;
+		}
+	}
+
+	public void bright(bool IO)
+	{
+		if (IO)
+		{
+			GameObject.FindGameObjectWithTag("ui_hand").SendMessage("localspoting", gameObject);
+		}
+	}
+
+	public void spacerepeat()
+	{
+		float sd = Vector3.Distance((Vector3)GameObject.FindGameObjectWithTag("playerspot").transform.position, (Vector3)spotmark.gameObject.transform.position);
+		if (!((double)sd >= 0.5))
+		{
+			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
+		}
+		else
+		{
+			GameObject.FindGameObjectWithTag("playerspot").SendMessage("faritemrepeat", gameObject);
+		}
+	}
+
+	public void unlocksuccess()
+	{
+		bool flag = true;
+		isunlock = true;
+		if (ishaveobject == flag)
+		{
+			transform.position = hideposition;
+			aftergameobject.transform.position = cposition;
+		}
+		if (isgiveitem == flag)
+		{
+			comingitem.transform.parent = transform.parent;
+			comingitem.transform.position = spotposition;
+			GameObject.FindGameObjectWithTag("playerspot").SendMessage("getitemadd", comingitem);
+			spotmark.transform.position = spotposition;
+			float lowery = spotposition.y - 2;
+			Vector3 markposition = spotmark.transform.position;
+			markposition.y = lowery;
+			spotmark.transform.position = markposition;
+		}
+	}
+
+	public void successed()
+	{
+		bool flag = true;
+		if (ishaveobject == flag)
+		{
+			transform.position = hideposition;
+			aftergameobject.transform.position = cposition;
+		}
+		if (isgiveitem == flag)
+		{
+			spotmark.transform.position = spotposition;
+			float lowery = spotposition.y - 2;
+			Vector3 markposition = spotmark.transform.position;
+			markposition.y = lowery;
+			spotmark.transform.position = markposition;
+		}
+		isunlock = true;
+	}
+
+	public void backrefresh()
+	{
+		bool flag = true;
+		if (isunlock == flag)
+		{
+			aftergameobject.transform.position = hideposition;
+			transform.position = oposition;
+		}
+	}
+
+	public void statesave(float slot)
+	{
+		PlayerPrefs.SetString(slot.ToString() + ((Object)this).name.Substring(10, ((Object)this).name.Length - 10) + "_isunlock", isunlock.ToString());
+		((Transform)transform.FindChild("puzzle")).SendMessage("puzzlesave", slot);
+	}
+
+	public void stateload(float slot)
+	{
+		if (PlayerPrefs.GetString(slot.ToString() + ((Object)this).name.Substring(10, ((Object)this).name.Length - 10) + "_isunlock") == "True")
+		{
+			successed();
+		}
+		else
+		{
+			backrefresh();
+		}
+		((Transform)transform.FindChild("puzzle")).SendMessage("puzzleload", slot);
+	}
+
+	public void Main()
+	{
+	}
+}

@@ -1,0 +1,60 @@
+using UnityEngine;
+using Boo.Lang;
+[System.Serializable]
+public class spot_viewcommon : MonoBehaviour
+{
+	public GameObject target;
+	public GameObject spotmark;
+	public bool havesurp;
+	public void Start()
+	{
+		spotmark = transform.FindChild("_spotmark").gameObject;
+		spotmark.renderer.enabled = false;
+		target = transform.FindChild("_spottarget").gameObject;
+		target.renderer.enabled = false;
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			if (transform.GetChild(i).gameObject.name.Substring(0, 4) == "surp")
+			{
+				havesurp = true;
+			}
+		}
+	}
+
+	public void bright(bool IO)
+	{
+		if (IO)
+		{
+			Debug.Log((object)("view brighting spot said : " + ((Object)gameObject).name));
+			GameObject.FindGameObjectWithTag("ui_hand").SendMessage("localspoting", gameObject);
+		}
+	}
+
+	public void spacerepeat()
+	{
+		bool flag = true;
+		float sd = Vector3.Distance((Vector3)GameObject.FindGameObjectWithTag("playerspot").transform.position, (Vector3)spotmark.gameObject.transform.position);
+		if (!((double)sd >= 0.5))
+		{
+			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
+			if (havesurp == flag)
+			{
+				for (int i = 0; i < transform.childCount; i++)
+				{
+					if (transform.GetChild(i).gameObject.name.Substring(0, 4) == "surp")
+					{
+						((Transform)transform.GetChild(i)).gameObject.SendMessage("near");
+					}
+				}
+			}
+		}
+		else
+		{
+			GameObject.FindGameObjectWithTag("playerspot").SendMessage("faritemrepeat", gameObject);
+		}
+	}
+
+	public void Main()
+	{
+	}
+}

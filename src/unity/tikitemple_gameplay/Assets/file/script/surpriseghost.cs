@@ -1,0 +1,101 @@
+using UnityEngine;
+using Boo.Lang;
+[System.Serializable]
+public class surpriseghost : MonoBehaviour
+{
+	public bool typenear;
+	public bool jack;
+	public string ghostname;
+	public int zero;
+	public surpriseghost()
+	{
+		zero = 1;
+	}
+
+	public void Start()
+	{
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			((Transform)transform.GetChild(i)).active = false;
+		}
+		animation.Stop();
+	}
+
+	public void animationend()
+	{
+		bool flag = true;
+		animation.Rewind();
+		animation.Stop();
+		GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("trystoprequest");
+		if (jack == flag)
+		{
+			GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("strugglego", GameObject.FindGameObjectWithTag(ghostname).gameObject);
+		}
+		else
+		{
+			GameObject.FindGameObjectWithTag("playerfigure").SendMessage("jackevade");
+		}
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			((Transform)transform.GetChild(i)).active = false;
+		}
+	}
+
+	public void appear()
+	{
+		for (int i = 0; i < transform.childCount; i++)
+		{
+			((Transform)transform.GetChild(i)).active = true;
+		}
+		GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("surpgo");
+		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "surp_" + ghostname);
+		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("shocksound");
+		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("surpon", transform.FindChild("cam").transform);
+		GameObject.FindGameObjectWithTag("playerfigure").gameObject.SendMessage("rotateforce", transform.FindChild("cam").transform);
+		animation.Play();
+		GameObject.FindGameObjectWithTag("playerfigure").SendMessage("jackevade");
+	}
+
+	public void success()
+	{
+		if (!typenear)
+		{
+			zero -= PlayerPrefs.GetInt("difficult") * 2;
+			if (zero < 0)
+			{
+				zero = 7;
+				appear();
+			}
+		}
+	}
+
+	public void near()
+	{
+		bool flag = true;
+		if (typenear == flag)
+		{
+			zero -= PlayerPrefs.GetInt("difficult") * 2;
+			if (zero < 0)
+			{
+				zero = 200;
+				appear();
+			}
+		}
+	}
+
+	public void statesave(float slot)
+	{
+		PlayerPrefs.SetInt(slot.ToString() + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero", zero);
+		Debug.Log((object)"탱탱부랄세이");
+	}
+
+	public void stateload(float slot)
+	{
+		Debug.Log((object)("탱탱로드로 드세이____" + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero"));
+		zero = PlayerPrefs.GetInt(slot.ToString() + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero");
+	}
+
+	public void Main()
+	{
+	}
+}
