@@ -231,16 +231,25 @@ public class startmenucamera : MonoBehaviour {
 			removeswf("company");
 		}
 	}
+	private void companyremove(P.CEvent e){
+		companyremove();
+	}
 	public void blackoutremove(){
 		if (company.currentFrame > company.totalFrames - 3) {
 			removeswf("blackout");
 		}
+	}
+	private void blackoutremove(P.CEvent e){
+		blackoutremove();
 	}
 	public void titlefullframe(){
 		if (gametitle.currentFrame > gametitle.totalFrames - 22) {
 			mainmenuarrange();
 			gametitle.removeEventListener(P.CEvent.ENTER_FRAME,titlefullframe);
 		}
+	}
+	private void titlefullframe(P.CEvent e){
+		titlefullframe();
 	}
 	public void flagframepress(){
 		flagframe.gotoAndPlay (1);
@@ -796,5 +805,8 @@ public class startmenucamera : MonoBehaviour {
 			Application.LoadLevel (1);
 			movebackclip.removeEventListener(P.CEvent.ENTER_FRAME, introfinish);
 		}
+	}
+	private void introfinish(P.CEvent e){
+		introfinish();
 	}
 }

@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public partial class viewcameraact
+{
+	public void Awake()
+	{
+		indoorcam = ((Transform)transform.parent.FindChild("indoorcam")).gameObject;
+		outdoorcam = ((Transform)transform.parent.FindChild("outdoorcam")).gameObject;
+		getitemcam = ((Transform)transform.parent.FindChild("getitemcam")).gameObject;
+		movaudio = loopaudio("mov");
+		blocaudio = loopaudio("bloc");
+		tryaudio = loopaudio("try");
+		muteaudio = loopaudio("mute");
+		idleaudio = loopaudio("idle");
+		struggleaudio = loopaudio("struggle");
+		oldaudio = idleaudio;
+	}
+
+	private AudioSource loopaudio(string namae)
+	{
+		AudioSource source = (AudioSource)gameObject.AddComponent(typeof(AudioSource));
+		source.clip = (AudioClip)Resources.Load("sound/" + namae, typeof(AudioClip));
+		source.loop = true;
+		return source;
+	}
+
+	public void indoorbool(bool indoor)
+	{
+		idlecamera = indoor ? indoorcam : outdoorcam;
+		targetcamera = idlecamera;
+	}
+}
