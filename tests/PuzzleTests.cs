@@ -1,49 +1,46 @@
-using System.Collections.Generic;
-using pumpkin.display;
-using pumpkin.events;
 using UnityEngine;
 using Xunit;
 
-public class PuzzleTests
+public class PuzzleTests : GameTest
 {
-	[Fact]
-	public void TemproomOpensTakesWrongAndRightCodeAndUnlocksItsSpot()
+	GameObject OpenPuzzle(string name)
 	{
-		Engine.Reset();
-		PlayerPrefs.path = System.IO.Path.GetTempFileName();
-		var unlocked = new List<string>();
-		Debug.written += line => { if (line.Contains("has no receiver")) unlocked.Add(line); };
-		Engine.RegisterLevel(9, () =>
-		{
-			var view = new GameObject("viewcamera") { tag = "viewcamera" };
-			view.AddComponent<viewcameraact>();
-			var pannel = new GameObject("namepannel") { tag = "namepannel" };
-			for (int i = 0; i < 4; i++) new GameObject("name" + i).transform.parent = pannel.transform;
-			var spot = new GameObject("spot_numl_temproom");
-			spot.AddComponent<spot_numlcommon>();
-			foreach (string n in new[] { "_spotmark", "_spottarget" }) { var g = new GameObject(n); g.AddComponent<Renderer>(); g.transform.parent = spot.transform; }
-			var road = new GameObject("road");
-			spot.transform.parent = road.transform;
-			var puzzle = new GameObject("puzzle");
-			puzzle.transform.parent = spot.transform;
-			puzzle.AddComponent<Camera>();
-			puzzle.AddComponent<MovieClipOverlayCameraBehaviour>();
-			puzzle.AddComponent<uicamera_numl_temproom>();
-		});
-		Engine.LoadLevel(9);
-		Engine.Frame();
-		Engine.Frame();
-		var puzzleObject = GameObject.Find("puzzle");
-		var p = puzzleObject.GetComponent<uicamera_numl_temproom>();
-		UnityEngine.Random.seed = 5;
-		p.passwordinit();
-		p.puzzleopen();
-		string code = (string)typeof(uicamera_numl_temproom).GetField("passstring", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(p);
-		Assert.Equal(-0.0172f * (code[0] - '0'), GameObject.Find("name0").transform.localPosition.x, 4);
-		var stage = puzzleObject.GetComponent<MovieClipOverlayCameraBehaviour>().stage;
-		int before = ((MovieClip)stage.getChildByName("num0clip")).currentFrame;
-		MovieClipOverlayCameraBehaviour.Mouse(stage.getChildByName("up0btn"), MouseEvent.MOUSE_DOWN);
-		Assert.NotEqual(before, ((MovieClip)stage.getChildByName("num0clip")).currentFrame);
-		Assert.False(puzzleObject.transform.parent.GetComponent<spot_numlcommon>().isunlock);
+		GameObject spot = GameObject.Find("spot_numl_" + name);
+		Manager.SendMessage("puzzlego", spot);
+		Player.Frames(1);
+		return spot;
+	}
+
+	// Clicks each digit's up button until it shows the puzzle's own password.
+	static void Dial(object puzzle, int digits)
+	{
+		int[] password = Field<int[]>(puzzle, "password");
+		for (int i = 0; i < digits; i++)
+			for (int n = 0; n < 10 && Field<int[]>(puzzle, "localword")[i] != password[i]; n++) Player.Click("up" + i + "btn");
+	}
+
+	[Fact]
+	public void TemproomTakesAWrongCodeThenTheRightOneAndUnlocksItsSpot()
+	{
+		Start(1);
+		Player.Wait(1);
+		GameObject spot = OpenPuzzle("temproom");
+		var puzzle = spot.transform.FindChild("puzzle").GetComponent<uicamera_numl_temproom>();
+		int[] password = Field<int[]>(puzzle, "password");
+		Assert.Equal(-0.0172f * password[0], GameObject.Find("name0").transform.localPosition.x, 4);
+		Assert.True(Seen("num0clip"));
+		int before = Clip("num0clip").currentFrame;
+		Player.Click("up0btn");
+		Assert.NotEqual(before, Clip("num0clip").currentFrame);
+		if (System.Linq.Enumerable.SequenceEqual(password, Field<int[]>(puzzle, "localword"))) Player.Click("up0btn");
+		Player.Click("unpackbtn");
+		Assert.Equal(1, Field<int>(puzzle, "missnumber"));
+		Assert.False(spot.GetComponent<spot_numlcommon>().isunlock);
+		Dial(puzzle, 4);
+		Player.Click("unpackbtn");
+		Assert.True(spot.GetComponent<spot_numlcommon>().isunlock);
+		Player.Wait(1);
+		Assert.False(spot.transform.FindChild("puzzle").camera.enabled);
+		NoErrors();
 	}
 }

@@ -84,6 +84,7 @@ namespace UnityEngine
 					foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour m && m.awoken && !m.destroyed) list.Add(m);
 			return list;
 		}
+		public static IEnumerable<GameObject> Objects() { return Scene(); }
 		internal static IEnumerable<GameObject> Scene()
 		{
 			foreach (GameObject g in objects.ToArray()) if (!g.destroyed) yield return g;
