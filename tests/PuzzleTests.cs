@@ -44,3 +44,35 @@ public class PuzzleTests : GameTest
 		NoErrors();
 	}
 }
+
+public class PuzzleSaveTests : GameTest
+{
+	[Fact]
+	public void APuzzleSavedToASlotComesBackWithTheSameCodeOnLoad()
+	{
+		Start(1);
+		Player.Wait(1);
+		var puzzle = GameObject.Find("spot_numl_temproom").transform.FindChild("puzzle").GetComponent<uicamera_numl_temproom>();
+		string saved = string.Join("", Field<int[]>(puzzle, "password"));
+		Get<uicamera_save>("ui_save").savego(2);
+		puzzle.passwordinit();
+		Get<uicamera_save>("ui_save").loadgo(2);
+		Assert.Equal(saved, string.Join("", Field<int[]>(puzzle, "password")));
+	}
+
+	[Fact]
+	public void RearcarShowsEachDigitOnItsOwnClip()
+	{
+		Start(1);
+		Player.Wait(1);
+		GameObject spot = GameObject.Find("spot_numl_rearcar");
+		var puzzle = spot.transform.FindChild("puzzle").GetComponent<uicamera_numl_rearcar>();
+		PlayerPrefs.SetString("3slotpass_6", "1234");
+		PlayerPrefs.SetString("3slotlocal_6", "5000");
+		puzzle.puzzleload(3);
+		Manager.SendMessage("puzzlego", spot);
+		Player.Frames(1);
+		Assert.Equal(5, Clip("num0clip").currentFrame);
+		for (int i = 1; i < 4; i++) Assert.Equal(10, Clip("num" + i + "clip").currentFrame);
+	}
+}

@@ -41,13 +41,13 @@ public class MovieClipOverlayCameraBehaviour : MonoBehaviour
 		return list;
 	}
 
-	// The topmost clip of that name on a seen stage, or null.
+	// The topmost clip of that name on a seen stage (an unnamed clip goes by its symbol), or null.
 	public static DisplayObject Find(string name)
 	{
 		foreach (MovieClipOverlayCameraBehaviour o in Seen())
 		{
 			DisplayObject found = null;
-			o.stage.Walk(d => { if (d.name == name) found = d; });
+			o.stage.Walk(d => { if (d.name == name || (d.name == "" && d is MovieClipPlayer m && m.symbol.EndsWith(":" + name))) found = d; });
 			if (found != null) return found;
 		}
 		return null;

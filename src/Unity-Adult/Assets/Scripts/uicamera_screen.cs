@@ -190,6 +190,19 @@ public class uicamera_screen : MonoBehaviour
 		btn_later.addGameObjectEventListener(MouseEvent.MOUSE_DOWN, gameObject, "laterpress");
 		stage.addChild(btn_later);
 	}
+
+	public virtual void updatepress()
+	{
+		if (PlayerPrefs.GetString("device") != "ios")
+		{
+			Application.OpenURL("https://play.google.com/store/apps/details?id=APP_PACKAGE_ID");
+		}
+	}
+
+	public virtual void laterpress()
+	{
+		Application.Quit();
+	}
        	public virtual void Main()
 	{
 	}

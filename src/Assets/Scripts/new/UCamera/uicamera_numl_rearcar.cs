@@ -295,15 +295,15 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		}
 		if (this.localword[1] == 0)
 		{
-			this.num0clip.gotoAndStop(10);
+			this.num1clip.gotoAndStop(10);
 		}
 		if (this.localword[2] == 0)
 		{
-			this.num0clip.gotoAndStop(10);
+			this.num2clip.gotoAndStop(10);
 		}
 		if (this.localword[3] == 0)
 		{
-			this.num0clip.gotoAndStop(10);
+			this.num3clip.gotoAndStop(10);
 		}
 		this.returnbtn = new MovieClip("Flashs/numlcommon.swf:" + "returnbtn");
 		this.returnbtn.x = 140 * this.per_x;

@@ -140,7 +140,7 @@ public class spot_numlcommon : MonoBehaviour
 	public void statesave(float slot)
 	{
 		PlayerPrefs.SetString(slot.ToString() + ((Object)this).name.Substring(10, ((Object)this).name.Length - 10) + "_isunlock", isunlock.ToString());
-		((Transform)transform.FindChild("puzzle")).SendMessage("puzzlesave", slot);
+		((Transform)transform.FindChild("puzzle")).SendMessage("puzzlesave", (int)slot);
 	}
 
 	public void stateload(float slot)
@@ -153,7 +153,7 @@ public class spot_numlcommon : MonoBehaviour
 		{
 			backrefresh();
 		}
-		((Transform)transform.FindChild("puzzle")).SendMessage("puzzleload", slot);
+		((Transform)transform.FindChild("puzzle")).SendMessage("puzzleload", (int)slot);
 	}
 
 	public void Main()
