@@ -44,7 +44,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool selfActive = true;
 		internal bool asset;
-		internal bool awoken;
 		public string tag = "Untagged";
 		public int layer;
 
