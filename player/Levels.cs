@@ -252,7 +252,7 @@ public static class Levels
 		GameObject ghost = Obj("surpriseghost_01", window, "surp");
 		surpriseghost g = Add<surpriseghost>(ghost);
 		g.ghostname = "heri";
-		g.typenear = true;
+		g.typenear = false;
 		Anim(ghost, Clip("surprise", 2, 2, "animationend"));
 		Obj("cam", ghost, null, 0, 1, -1);
 

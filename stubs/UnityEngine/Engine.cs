@@ -216,7 +216,7 @@ namespace UnityEngine
 		{
 			if (c.done) return;
 			object w = c.waiting;
-			if (w is WaitForSeconds s && Time.time < s.until) return;
+			if (w is WaitForSeconds s && Time.time + 1e-4f < s.until) return;
 			if (w is Coroutine other && !other.done) return;
 			if (w is WWW www && !www.isDone) return;
 			Step(c);

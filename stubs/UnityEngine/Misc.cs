@@ -13,9 +13,10 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get { return 1f / 30; } }
-		public static float time { get; private set; }
-		internal static void Advance() { time += deltaTime; }
-		internal static void Reset() { time = 0; }
+		static long frames;
+		public static float time { get { return (float)(frames / 30.0); } }
+		internal static void Advance() { frames++; }
+		internal static void Reset() { frames = 0; }
 	}
 
 	public static class Screen

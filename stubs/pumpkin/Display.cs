@@ -29,12 +29,19 @@ namespace pumpkin.events
 		readonly List<KeyValuePair<string, EventCallback>> listeners = new List<KeyValuePair<string, EventCallback>>();
 		readonly List<Tuple<string, GameObject, string>> messages = new List<Tuple<string, GameObject, string>>();
 
-		public void addEventListener(string type, EventCallback callback) { listeners.Add(new KeyValuePair<string, EventCallback>(type, callback)); }
+		// As in Flash, the same listener added twice is listed once.
+		public void addEventListener(string type, EventCallback callback)
+		{
+			if (!listeners.Exists(l => l.Key == type && l.Value == callback)) listeners.Add(new KeyValuePair<string, EventCallback>(type, callback));
+		}
 		public void removeEventListener(string type, EventCallback callback)
 		{
 			listeners.RemoveAll(l => l.Key == type && l.Value == callback);
 		}
-		public void addGameObjectEventListener(string type, GameObject target, string method) { messages.Add(Tuple.Create(type, target, method)); }
+		public void addGameObjectEventListener(string type, GameObject target, string method)
+		{
+			if (!messages.Exists(m => m.Item1 == type && m.Item2 == target && m.Item3 == method)) messages.Add(Tuple.Create(type, target, method));
+		}
 		public void removeGameObjectEventListener(string type, GameObject target, string method)
 		{
 			messages.RemoveAll(m => m.Item1 == type && m.Item2 == target && m.Item3 == method);
