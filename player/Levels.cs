@@ -226,6 +226,7 @@ public static class Levels
 		Item("scissor", ready, 0);
 		Item("bearcotton", ready, 0);
 		Item("infokey", ready, 0);
+		GameObject hoe = Item("hoe", ready, 0);
 
 		// the outdoor road: items to get and combine, a lock, a view spot with its ghost, the way in
 		Item("key", landroad, 1);
@@ -270,7 +271,7 @@ public static class Levels
 
 		// the six number locks: four indoors, two outdoors
 		Numl<uicamera_numl_temproom>("temproom", houseroad, 2);
-		Numl<uicamera_numl_rearcar>("rearcar", landroad, 10);
+		Numl<uicamera_numl_rearcar>("rearcar", landroad, 10).transform.parent.GetComponent<spot_numlcommon>().comingitem = hoe;
 		Numl<uicamera_numl_sickroom>("sickroom", houseroad, 3);
 		uicamera_numl_bedroom bedroom = Numl<uicamera_numl_bedroom>("bedroom", houseroad, 4);
 		Numl<uicamera_numl_shutter>("shutter", houseroad, 5);

@@ -1,47 +1,115 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class PuzzleTests : GameTest
 {
-	GameObject OpenPuzzle(string name)
+	static int[] Password(Component puzzle) { return Field<int[]>(puzzle, "password"); }
+	static int[] Local(Component puzzle) { return Field<int[]>(puzzle, "localword"); }
+
+	// What a person does to change a digit: the up button, or for the postbox the number's own button.
+	static void Change(Component puzzle, int i)
 	{
-		GameObject spot = GameObject.Find("spot_numl_" + name);
-		Manager.SendMessage("puzzlego", spot);
-		Player.Frames(1);
-		return spot;
+		Player.Click(puzzle is uicamera_numl_postbox ? "num" + (i + 1) + "clip" : "up" + i + "btn");
+	}
+	static void Dial(Component puzzle)
+	{
+		for (int i = 0; i < Password(puzzle).Length; i++)
+			for (int n = 0; n < 10 && Local(puzzle)[i] != Password(puzzle)[i]; n++) Change(puzzle, i);
 	}
 
-	// Clicks each digit's up button until it shows the puzzle's own password.
-	static void Dial(object puzzle, int digits)
-	{
-		int[] password = Field<int[]>(puzzle, "password");
-		for (int i = 0; i < digits; i++)
-			for (int n = 0; n < 10 && Field<int[]>(puzzle, "localword")[i] != password[i]; n++) Player.Click("up" + i + "btn");
-	}
-
-	[Fact]
-	public void TemproomTakesAWrongCodeThenTheRightOneAndUnlocksItsSpot()
+	Component Open(string name, bool indoors)
 	{
 		Start(1);
 		Player.Wait(1);
-		GameObject spot = OpenPuzzle("temproom");
-		var puzzle = spot.transform.FindChild("puzzle").GetComponent<uicamera_numl_temproom>();
-		int[] password = Field<int[]>(puzzle, "password");
-		Assert.Equal(-0.0172f * password[0], GameObject.Find("name0").transform.localPosition.x, 4);
-		Assert.True(Seen("num0clip"));
-		int before = Clip("num0clip").currentFrame;
-		Player.Click("up0btn");
-		Assert.NotEqual(before, Clip("num0clip").currentFrame);
-		if (System.Linq.Enumerable.SequenceEqual(password, Field<int[]>(puzzle, "localword"))) Player.Click("up0btn");
-		Player.Click("unpackbtn");
-		Assert.Equal(1, Field<int>(puzzle, "missnumber"));
+		if (indoors)
+		{
+			WalkUntil(KeyCode.D, () => Seen("inoutcircle"));
+			Player.Click("inoutcircle");
+			Player.Wait(3);
+		}
+		GameObject spot = Spot("spot_numl_" + name);
+		WalkToSpot(spot);
+		Player.Click("activecircle");
+		Player.Wait(3);
+		Assert.Equal("puzzle", Manager.playerstate);
+		Assert.True(spot.transform.FindChild("puzzle").camera.enabled);
+		Assert.True(Seen("puzzleback"));
+		return spot.transform.FindChild("puzzle").GetComponent("uicamera_numl_" + name);
+	}
+
+	[Theory]
+	[InlineData("temproom", true, false)]
+	[InlineData("rearcar", false, true)]
+	[InlineData("sickroom", true, true)]
+	[InlineData("bedroom", true, true)]
+	[InlineData("shutter", true, false)]
+	[InlineData("postbox", false, true)]
+	public void EachPuzzleTakesItsButtonsMissesAndHintThenItsOwnCodeUnlocksItsSpot(string name, bool indoors, bool flashes)
+	{
+		Component puzzle = Open(name, indoors);
+		GameObject spot = puzzle.transform.parent.gameObject;
+		int before = Local(puzzle)[0];
+		Change(puzzle, 0);
+		Assert.NotEqual(before, Local(puzzle)[0]);
+		if (Local(puzzle).SequenceEqual(Password(puzzle))) Change(puzzle, 0);
+		for (int miss = 0; miss < 7; miss++) Player.Click("unpackbtn");
+		Assert.Equal(5, Field<int>(puzzle, "missnumber"));
+		Assert.True(Seen("hintclip"));
+		Player.Click("hintclip");
+		Player.Wait(6);
+		Assert.False(Seen("hintclip"));
 		Assert.False(spot.GetComponent<spot_numlcommon>().isunlock);
-		Dial(puzzle, 4);
+		Dial(puzzle);
 		Player.Click("unpackbtn");
 		Assert.True(spot.GetComponent<spot_numlcommon>().isunlock);
-		Player.Wait(1);
+		Assert.True(Seen("successclip"));
+		for (int i = 0; i < 30 && Seen("successclip"); i++) Player.Frames(1);
+		Assert.Equal("freeact", Manager.playerstate);
 		Assert.False(spot.transform.FindChild("puzzle").camera.enabled);
+		Assert.Equal(flashes, Seen("flashimage"));
 		NoErrors();
+	}
+
+	[Fact]
+	public void ReturnClosesAPuzzleUnsolvedAndAnUnlockShowsItsObjectOrItem()
+	{
+		Component puzzle = Open("rearcar", false);
+		Player.Click("returnbtn");
+		Assert.Equal("freeact", Manager.playerstate);
+		Assert.False(puzzle.camera.enabled);
+		Assert.False(Seen("puzzleback"));
+		Assert.False(puzzle.transform.parent.GetComponent<spot_numlcommon>().isunlock);
+		puzzle.SendMessage("successarrange");
+		Assert.Equal("road__land", Spot("spot_geti_hoe").transform.parent.name);
+		Assert.Equal(puzzle.transform.parent.position.x, Spot("spot_geti_hoe").transform.position.x, 3);
+	}
+
+	[Fact]
+	public void HintObjectsInTheWorldShowEachCode()
+	{
+		Start(1);
+		Player.Wait(1);
+		Component Puzzle(string name) { return Spot("spot_numl_" + name).transform.FindChild("puzzle").GetComponent("uicamera_numl_" + name); }
+		int[] temproom = Password(Puzzle("temproom"));
+		for (int i = 0; i < 4; i++) Assert.Equal(-0.0172f * temproom[i], GameObject.Find("name" + i).transform.localPosition.x, 4);
+		int[] rearcar = Password(Puzzle("rearcar"));
+		for (int i = 0; i < 4; i++) Assert.Equal(rearcar[i], GameObject.Find("shelf" + i).transform.childCount);
+		int[] sickroom = Password(Puzzle("sickroom"));
+		for (int i = 0; i < 3; i++) Assert.Equal(GameObject.Find("space" + i).transform.localPosition, GameObject.Find("hint_alphabet_" + sickroom[i]).transform.localPosition);
+		Component bedroom = Puzzle("bedroom");
+		string word = Field<string>(bedroom, "targetword");
+		Assert.Equal("pixel/" + word[Password(bedroom)[1] - 1], GameObject.Find("boatword1").renderer.material.mainTexture.name);
+		Assert.Equal("pixel/" + word[4], GameObject.Find("wordpannel4").renderer.material.mainTexture.name);
+		Component shutter = Puzzle("shutter");
+		string a = Field<string>(shutter, "aanstring"), b = Field<string>(shutter, "banstring");
+		Assert.Equal(int.Parse(a) - int.Parse(b), int.Parse(string.Join("", Password(shutter))));
+		Assert.Equal("pixel/hospitalphone" + b[0], GameObject.Find("hospitalphone3").renderer.material.mainTexture.name);
+		Component postbox = Puzzle("postbox");
+		string open = Field<string>(postbox, "passstring");
+		Assert.Equal(4, open.Length);
+		Assert.All(open, c => Assert.Equal(0, Password(postbox)[c - '1']));
+		Assert.Equal("pixel/hand" + open[2], GameObject.Find("hintnum2").renderer.material.mainTexture.name);
 	}
 }
 
