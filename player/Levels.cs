@@ -321,7 +321,7 @@ public static class Levels
 		Anim(p, Clip("path", 2));
 		Shown("_pathmark", p);
 		Obj("_pathview", p, null, 0, 1, -1);
-		Shown("_runpoint", p, 1, 0, 0);
+		Shown("_runpoint", p, 0.5f, 0, 0);
 		return p;
 	}
 
