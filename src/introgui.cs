@@ -64,15 +64,15 @@ public class introgui : MonoBehaviour
 		}
 		if (GUI.Button(new Rect(20, 30, 100, 30), "slot1load"))
 		{
-			GameObject.FindGameObjectWithTag("introcamera").SendMessage("slot1load");
+			GameObject.FindGameObjectWithTag("intromenucamera").SendMessage("slot1load");
 		}
 		if (GUI.Button(new Rect(20, 60, 100, 30), "slot2load"))
 		{
-			GameObject.FindGameObjectWithTag("introcamera").SendMessage("slot2load");
+			GameObject.FindGameObjectWithTag("intromenucamera").SendMessage("slot2load");
 		}
 		if (GUI.Button(new Rect(20, 90, 100, 30), "slot3load"))
 		{
-			GameObject.FindGameObjectWithTag("introcamera").SendMessage("slot3load");
+			GameObject.FindGameObjectWithTag("intromenucamera").SendMessage("slot3load");
 		}
 		if (GUI.Button(new Rect(20, 120, 100, 30), "cinemastart"))
 		{
