@@ -17,7 +17,12 @@ public abstract class GameTest : IDisposable
 	void Keep(string line) { log.Add(line); }
 	public void Dispose() { Debug.written -= Keep; File.Delete(prefs); }
 
-	protected void Start(int level, bool develop = false, int seed = 1) { Player.Start(level, develop, prefs, seed); }
+	protected void Start(int level, bool develop = false, int seed = 1, int? difficult = null)
+	{
+		PlayerPrefs.path = prefs;
+		if (difficult.HasValue) PlayerPrefs.SetInt("difficult", difficult.Value);
+		Player.Start(level, develop, prefs, seed);
+	}
 	protected static MovieClip Clip(string name) { return MovieClipOverlayCameraBehaviour.Find(name) as MovieClip; }
 	protected static bool Seen(string name) { return MovieClipOverlayCameraBehaviour.Find(name) != null; }
 	protected static T Get<T>(string objectName) where T : Component { return GameObject.Find(objectName).GetComponent<T>(); }

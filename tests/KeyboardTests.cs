@@ -53,9 +53,7 @@ public class EndingTests : GameTest
 	[Fact]
 	public void ReachingTheEndWithTheScrewRaisesClearnumberAndLoadsTheEnding()
 	{
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("difficult", 1);
-		Start(1);
+		Start(1, difficult: 1);
 		Player.Wait(1);
 		TakeItem("key");
 		WalkToSpot(Spot("spot_bloc_locker"));

@@ -40,9 +40,7 @@ public class GhostTests : GameTest
 	[Fact]
 	public void TryingAViewShowsItsMessageAndItsGhostAppearsThenGivesPlayBack()
 	{
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("difficult", 1);
-		Start(1);
+		Start(1, difficult: 1);
 		Player.Wait(1);
 		WalkToSpot("spot_view_window");
 		Player.Click("activecircle");

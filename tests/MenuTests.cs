@@ -128,9 +128,7 @@ public class LoadInGameTests : GameTest
 	[Fact]
 	public void LoadingASlotRestoresWhatItSaved()
 	{
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("difficult", 1);
-		Start(1);
+		Start(1, difficult: 1);
 		Player.Wait(1);
 		TakeItem("key");
 		string slot = Held("north") != null ? "north" : "south";

@@ -16,9 +16,7 @@ public class StruggleTests : GameTest
 
 	void Caught(int seed, int difficult = 0)
 	{
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("difficult", difficult);
-		Start(1, seed: seed);
+		Start(1, seed: seed, difficult: difficult);
 		Player.Wait(1);
 		Player.Key(KeyCode.F1);
 	}
@@ -99,9 +97,7 @@ public class AttackTests : GameTest
 {
 	void Begin(int seed)
 	{
-		PlayerPrefs.path = prefs;
-		PlayerPrefs.SetInt("difficult", 2);
-		Start(1, seed: seed);
+		Start(1, seed: seed, difficult: 2);
 		Player.Wait(1);
 	}
 	static bool Caught() { return Manager.playerstate == "arrow" || Manager.playerstate == "repeat"; }
