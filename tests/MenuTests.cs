@@ -119,7 +119,7 @@ public class PauseMenuTests : GameTest
 		Assert.True(before == null);
 		GameObject figure = GameObject.FindGameObjectWithTag("playerfigure");
 		Assert.Equal(PlayerSpot, figure.transform.parent);
-		Assert.Equal(figure, GameObject.FindGameObjectWithTag("joystick").GetComponent<joystick>().figure);
+		Assert.Equal(figure, Field<GameObject>(GameObject.FindGameObjectWithTag("joystick").GetComponent<joystick>(), "figure"));
 	}
 }
 

@@ -112,7 +112,7 @@ public class AttackTests : GameTest
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("jacks"));
 		Player.Wait(2.2f);
 		Assert.True(Caught());
-		Assert.Equal(GameObject.FindGameObjectWithTag("semiface").transform, GameObject.FindGameObjectWithTag("struggle1cam").GetComponent<followcamera>().target);
+		Assert.Equal(GameObject.FindGameObjectWithTag("semiface").transform, Field<Transform>(GameObject.FindGameObjectWithTag("struggle1cam").GetComponent<followcamera>(), "target"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("jacks"));
 	}
 

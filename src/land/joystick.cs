@@ -3,9 +3,9 @@ using UnityEngine;
 [System.Serializable]
 public class joystick : MonoBehaviour
 {
-	public GameObject figure;
-	public float xspeed;
-	public float walkspeed = 1.5f;
+	private GameObject figure;
+	private float xspeed;
+	private float walkspeed = 1.5f;
 	private GameObject playerspot;
 
 	public virtual void Start()
@@ -32,7 +32,7 @@ public class joystick : MonoBehaviour
 		figure.animation["walk"].wrapMode = WrapMode.Loop;
 	}
 
-	public virtual void walkstop()
+	private void walkstop()
 	{
 		if (xspeed != 0 && figure != null) figure.animation.CrossFade("idle");
 		xspeed = 0;

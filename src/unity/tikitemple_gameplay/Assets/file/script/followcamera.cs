@@ -3,7 +3,7 @@ using UnityEngine;
 [System.Serializable]
 public class followcamera : MonoBehaviour
 {
-	public Transform target;
+	private Transform target;
 
 	public virtual void targetchange(Transform newtarget)
 	{
