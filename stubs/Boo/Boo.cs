@@ -59,6 +59,5 @@ namespace UnityScript.Lang
 	public static class UnityBuiltins
 	{
 		public static int parseInt(string value) { return int.Parse(value.Trim()); }
-		public static int parseInt(float value) { return (int)value; }
 	}
 }

@@ -7,13 +7,12 @@ namespace UnityEngine
 {
 	public class Texture : Object { }
 	public class Texture2D : Texture { }
-	public class AudioClip : Object { public float length; }
+	public class AudioClip : Object {}
 
 	public class Material : Object
 	{
 		public Texture mainTexture;
 		readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Color GetColor(string property) { return colors.TryGetValue(property, out Color c) ? c : Color.white; }
 		public void SetColor(string property, Color value) { colors[property] = value; }
 		internal Material Clone()
@@ -27,12 +26,10 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public Rect rect = new Rect(0, 0, 1, 1);
-		public float depth;
 		internal override void CopyFrom(Component source, Func<object, object> map)
 		{
 			base.CopyFrom(source, map);
 			rect = ((Camera)source).rect;
-			depth = ((Camera)source).depth;
 		}
 	}
 
@@ -54,11 +51,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { }
 		public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume) { }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { }
 		internal override void CopyFrom(Component source, Func<object, object> map)
 		{
 			base.CopyFrom(source, map);
@@ -99,7 +93,6 @@ namespace UnityEngine
 		readonly List<AnimationState> states = new List<AnimationState>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
-		public bool playAutomatically = true;
 
 		public AnimationState this[string clipName] { get { return State(clipName); } }
 		AnimationState State(string clipName)
@@ -116,7 +109,6 @@ namespace UnityEngine
 			if (clip == null) clip = c;
 		}
 		public AnimationClip GetClip(string clipName) { AnimationState s = State(clipName); return s == null ? null : s.clip; }
-		public bool isPlaying { get { foreach (AnimationState s in states) if (s.enabled) return true; return false; } }
 		public bool IsPlaying(string clipName) { AnimationState s = State(clipName); return s != null && s.enabled; }
 		public bool Play() { return clip != null && Play(NameOf(clip)); }
 		public bool Play(string clipName)
@@ -134,7 +126,6 @@ namespace UnityEngine
 		public void Rewind() { foreach (AnimationState s in states) s.time = 0; }
 		public void Rewind(string clipName) { AnimationState s = State(clipName); if (s != null) s.time = 0; }
 		public void Stop() { foreach (AnimationState s in states) { s.enabled = false; s.time = 0; } }
-		public void Stop(string clipName) { AnimationState s = State(clipName); if (s != null) { s.enabled = false; s.time = 0; } }
 		string NameOf(AnimationClip c)
 		{
 			foreach (AnimationState s in states) if (s.clip == c) return s.name;
@@ -171,7 +162,7 @@ namespace UnityEngine
 			base.CopyFrom(source, map);
 			Animation a = (Animation)source;
 			foreach (AnimationState s in a.states) states.Add(new AnimationState { name = s.name, clip = s.clip, speed = s.speed, wrapMode = s.wrapMode });
-			clip = a.clip; wrapMode = a.wrapMode; playAutomatically = a.playAutomatically;
+			clip = a.clip; wrapMode = a.wrapMode;
 		}
 	}
 

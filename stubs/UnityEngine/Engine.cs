@@ -19,7 +19,6 @@ namespace UnityEngine
 		static int pendingLevel = -1;
 		public static int loadedLevel { get; private set; } = -1;
 		public static bool quit { get; internal set; }
-		public static int frameCount { get; private set; }
 
 		// The player's part: level builders, prefabs and the frame loop.
 		public static void RegisterLevel(int level, Action build) { levels[level] = build; }
@@ -37,7 +36,6 @@ namespace UnityEngine
 			pendingLevel = -1;
 			loadedLevel = -1;
 			quit = false;
-			frameCount = 0;
 			Time.Reset();
 			Input.Clear();
 			GUI.Clear();
@@ -59,7 +57,6 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			if (quit) return;
-			frameCount++;
 			Time.Advance();
 			foreach (MonoBehaviour m in Live()) if (!m.started && m.enabled && Alive(m)) { m.started = true; Call(m, "Start"); }
 			foreach (MonoBehaviour m in Live()) if (m.started && m.enabled && Alive(m)) Call(m, "Update");

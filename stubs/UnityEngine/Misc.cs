@@ -33,8 +33,6 @@ namespace UnityEngine
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
-		public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
@@ -109,14 +107,10 @@ namespace UnityEngine
 		public static void SetFloat(string key, float value) { Set(key, value); }
 		public static void SetString(string key, string value) { Set(key, value ?? ""); }
 		public static int GetInt(string key) { return Get(key, 0); }
-		public static int GetInt(string key, int fallback) { return Get(key, fallback); }
 		public static float GetFloat(string key) { return Get(key, 0f); }
-		public static float GetFloat(string key, float fallback) { return Get(key, fallback); }
 		public static string GetString(string key) { return Get(key, ""); }
-		public static string GetString(string key, string fallback) { return Get(key, fallback); }
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
 		public static void DeleteAll() { Values().Clear(); Write(); }
-		public static void DeleteKey(string key) { Values().Remove(key); Write(); }
 	}
 
 	public static class Resources
@@ -136,7 +130,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static void LoadLevel(int index) { Engine.RequestLevel(index); }
-		public static int loadedLevel { get { return Engine.loadedLevel; } }
 		public static void Quit() { Debug.Log("Application.Quit"); Engine.quit = true; }
 		public static void OpenURL(string url) { Debug.Log("OpenURL (no browser here): " + url); }
 		public static void ExternalEval(string script) { Debug.Log("ExternalEval (no browser here): " + script); }
@@ -152,7 +145,6 @@ namespace UnityEngine
 		}
 		public static void Log(object message) { Write(message == null ? "Null" : message.ToString()); }
 		public static void LogError(object message) { Write("Error: " + message); }
-		public static void LogWarning(object message) { Write("Warning: " + message); }
 		public static void LogException(Exception e) { Write("Exception: " + e); }
 	}
 

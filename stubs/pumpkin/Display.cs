@@ -13,7 +13,6 @@ namespace pumpkin.events
 		public const string ENTER_FRAME = "enterFrame";
 		public readonly string type;
 		public object target;
-		public object currentTarget;
 		public CEvent(string type) { this.type = type; }
 	}
 
@@ -46,10 +45,8 @@ namespace pumpkin.events
 		{
 			messages.RemoveAll(m => m.Item1 == type && m.Item2 == target && m.Item3 == method);
 		}
-		public bool hasEventListener(string type) { return listeners.Exists(l => l.Key == type) || messages.Exists(m => m.Item1 == type); }
 		public void dispatchEvent(CEvent e)
 		{
-			e.currentTarget = this;
 			if (e.target == null) e.target = this;
 			foreach (KeyValuePair<string, EventCallback> l in listeners.ToArray()) if (l.Key == e.type) l.Value(e);
 			foreach (Tuple<string, GameObject, string> m in messages.ToArray()) if (m.Item1 == e.type && m.Item2 != null) m.Item2.SendMessage(m.Item3);
@@ -63,11 +60,9 @@ namespace pumpkin.display
 
 	public class DisplayObject : EventDispatcher
 	{
-		public float x, y, rotation;
+		public float x, y;
 		public float scaleX = 1, scaleY = 1;
 		public float alpha = 1;
-		public float width, height;
-		public bool visible = true;
 		public string name = "";
 		public Color colorTransform = Color.white;
 		public bool mouseEnabled = true;
@@ -126,7 +121,6 @@ namespace pumpkin.display
 	public class MovieClip : pumpkin.swf.MovieClipPlayer
 	{
 		public MovieClip(string symbol) : base(symbol) { }
-		public MovieClip() : base("") { }
 	}
 
 	// One overlay camera's stage; the mouse position in stage pixels from the top left.
@@ -153,16 +147,12 @@ namespace pumpkin.swf
 		public MovieClipPlayer(string symbol) { this.symbol = symbol; }
 		public int totalFrames { get { return Frames; } }
 		public int currentFrame { get { return frame; } set { frame = Math.Max(1, Math.Min(Frames, value)); } }
-		public bool isPlaying { get { return playing; } }
 		public void play() { playing = true; backwards = false; }
 		public void stop() { playing = false; }
 		public void playBackwards() { playing = true; backwards = true; }
 		public void gotoAndStop(int f) { currentFrame = f; playing = false; }
-		public void gotoAndStop(float f) { gotoAndStop((int)f); }
 		public void gotoAndStop(string label) { currentLabel = label; playing = false; }
 		public void gotoAndPlay(int f) { currentFrame = f; play(); }
-		public void gotoAndPlay(float f) { gotoAndPlay((int)f); }
-		public void gotoAndPlay(string label) { currentLabel = label; play(); }
 
 		// One frame on; at the end a looping clip wraps, another stops.
 		internal void Advance()
