@@ -94,8 +94,7 @@ public static class Levels
 		eyes.gaineyeright = Shown("gaineyeright", intro.gain);
 		Anim(intro.gain, Clip("gainintro", 8, 1, "eye_close", 2, "eyes_normal", 4, "eyes_right", 6, "eyes_left"), Clip("idle", 3));
 
-		Overlay(Obj("introsmi", null, "introsmi"));
-		Add<cinemasmi>(GameObject.FindGameObjectWithTag("introsmi"));
+		Add<cinemasmi>(Overlay(Obj("introsmi", null, "introsmi")));
 		Add<roadpcs>(Obj("roadpcs", null, null, 0, 0, 0));
 		if (develop) Add<introgui>(Obj("introgui"));
 	}
@@ -123,7 +122,7 @@ public static class Levels
 	}
 
 	// ---- level 1: the game ----
-	public static GameObject landroad, houseroad;
+	static GameObject landroad, houseroad;
 
 	static void Level1()
 	{

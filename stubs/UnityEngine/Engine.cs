@@ -107,20 +107,18 @@ namespace UnityEngine
 		internal static void ActiveChanged(GameObject g, bool nowActive)
 		{
 			if (g.asset || loading) return;
-			g.transform.Walk(t =>
+			foreach (Component c in g.components.ToArray())
 			{
-				if (!t.gameObject.selfActive && t.gameObject != g) return;
-				foreach (Component c in t.gameObject.components.ToArray())
+				if (!(c is MonoBehaviour m)) continue;
+				if (nowActive) WakeOne(m);
+				else
 				{
-					if (!(c is MonoBehaviour m)) continue;
-					if (nowActive) { if (t.gameObject.activeInHierarchy) WakeOne(m); }
-					else
-					{
-						if (m.awoken && m.enabled) Call(m, "OnDisable");
-						m.StopAllCoroutines();
-					}
+					if (m.awoken && m.enabled) Call(m, "OnDisable");
+					m.StopAllCoroutines();
 				}
-			});
+			}
+			// children that are themselves off stay as they were
+			foreach (Transform child in g.transform.children.ToArray()) if (child.gameObject.selfActive) ActiveChanged(child.gameObject, nowActive);
 		}
 
 		internal static Component Add(GameObject g, Type type)
