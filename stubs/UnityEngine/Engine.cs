@@ -39,7 +39,7 @@ namespace UnityEngine
 			Time.Reset();
 			Input.Clear();
 			GUI.Clear();
-			pumpkin.swf.MovieClipPlayer.Clear();
+			MovieClipOverlayCameraBehaviour.all.Clear();
 		}
 		public static void LoadLevel(int level)
 		{
@@ -190,7 +190,6 @@ namespace UnityEngine
 			if (v == null) return !t.IsValueType;
 			if (t.IsInstanceOfType(v)) return true;
 			if (t == typeof(float) || t == typeof(double)) return v is int || v is long || v is short || v is byte || (t == typeof(double) && v is float);
-			if (t == typeof(long)) return v is int;
 			return false;
 		}
 		static object Convert(Type t, object v)

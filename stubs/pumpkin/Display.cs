@@ -168,7 +168,6 @@ namespace pumpkin.swf
 			else if (looping) frame = 1;
 			else playing = false;
 		}
-		internal static void Clear() { MovieClipOverlayCameraBehaviour.all.Clear(); }
 	}
 }
 
