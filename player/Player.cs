@@ -20,6 +20,10 @@ public static class Player
 		if (seed.HasValue) UnityEngine.Random.seed = seed.Value;
 		Levels.develop = develop;
 		Levels.Register();
+		// A build always opens level 0 first: its Start writes device, payment and updatebool before its first yield.
+		Engine.LoadLevel(0);
+		if (level == 0) return;
+		Frames(1);
 		Engine.LoadLevel(level);
 	}
 

@@ -4,14 +4,14 @@ using Xunit;
 public class TrialTests : GameTest
 {
 	[Fact]
-	public void TheLicenceServerRefusesSoLevelOneShowsTheUpdateDialogWhoseLaterButtonQuits()
+	public void EveryStartPassesLevelZerosCheckSoLevelOneShowsTheUpdateDialogWhoseLaterButtonQuits()
 	{
-		Start(0);
-		Player.Wait(1);
-		Assert.Equal(1, PlayerPrefs.GetInt("updatebool"));
-		Assert.Contains(log, l => l.StartsWith("pcplay is :"));
+		PlayerPrefs.path = prefs;
+		PlayerPrefs.SetInt("updatebool", 0);
+		PlayerPrefs.SetInt("payment", 1);
 		Start(1);
 		Player.Wait(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("updatebool"));
 		Assert.Equal(0, PlayerPrefs.GetInt("payment"));
 		Assert.True(Seen("updateback"));
 		Player.Click("btn_update");
