@@ -73,7 +73,7 @@ public static class Player
 	public static void KeyDown(KeyCode key) { Input.PressKey(key); Frames(1); }
 	public static void KeyUp(KeyCode key) { Input.ReleaseKey(key); Frames(1); }
 	public static void Key(KeyCode key) { KeyDown(key); KeyUp(key); }
-	public static void Gui(string label) { GUI.Press(label); Frames(1); }
+	public static void Gui(string label, int n = 1) { GUI.Press(label, n); Frames(1); }
 
 	public static string Show()
 	{
@@ -146,7 +146,13 @@ public static class Player
 				if (!Enum.TryParse(rest, out KeyCode key) || !Enum.IsDefined(typeof(KeyCode), key)) { Console.WriteLine("not a KeyCode: " + rest); break; }
 				if (verb == "key") Key(key); else if (verb == "keydown") KeyDown(key); else KeyUp(key);
 				break;
-			case "gui": Gui(rest); break;
+			case "gui":
+				{
+					// gui LABEL [N]: a last word that is a number is the occurrence; labels may hold spaces.
+					int cut = rest.LastIndexOf(' ');
+					if (cut > 0 && int.TryParse(rest.Substring(cut + 1), out int n)) Gui(rest.Substring(0, cut), n); else Gui(rest);
+					break;
+				}
 			case "wait": Wait(Numbers(rest)[0]); break;
 			case "frames": Frames((int)Numbers(rest)[0]); break;
 			case "show": Console.Write(Show()); break;

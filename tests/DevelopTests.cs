@@ -56,9 +56,16 @@ public class DevelopTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("currentcostume"));
 		Player.Gui("c4");
 		Assert.Equal(4, PlayerPrefs.GetInt("currentcostume"));
-		Player.Gui("shutter");
-		Assert.Equal("puzzle", Manager.playerstate);
+		Player.Gui("ouse");
+		Assert.Equal("road__land", Manager.localroad.name);
+		Assert.Equal(8f, PlayerSpot.position.x);
+		Player.Gui("ouse", 2);
 		Assert.Equal("road_house", Manager.localroad.name);
+		Player.Gui("shutter");
+		Assert.Equal(Spot("spot_numl_shutter").transform.FindChild("_spotmark").position, PlayerSpot.position);
+		Assert.NotEqual("puzzle", Manager.playerstate);
+		Player.Gui("shutter", 2);
+		Assert.Equal("puzzle", Manager.playerstate);
 		Player.Click("returnbtn");
 		Player.Gui("heriappear");
 		Assert.NotNull(GameObject.Find("appear_heri(Clone)"));

@@ -48,20 +48,24 @@ namespace UnityEngine
 
 	public static class GUI
 	{
-		static readonly HashSet<string> pressed = new HashSet<string>();
+		// Each pressed label with the occurrence, counted from 1 in drawing order, that was clicked.
+		static readonly Dictionary<string, int> pressed = new Dictionary<string, int>();
+		static readonly Dictionary<string, int> counted = new Dictionary<string, int>();
 		static List<string> drawing = new List<string>();
 		public static List<string> drawn { get; private set; } = new List<string>();
 
 		public static bool Button(Rect position, string text)
 		{
 			drawing.Add("button " + text);
-			return pressed.Contains(text);
+			counted.TryGetValue(text, out int count);
+			counted[text] = ++count;
+			return pressed.TryGetValue(text, out int n) && n == count;
 		}
 		public static void Label(Rect position, string text) { drawing.Add("label " + text); }
 
-		// The player's part: a button pressed for the coming frame.
-		public static void Press(string label) { pressed.Add(label); }
-		internal static void Begin() { drawing = new List<string>(); }
+		// The player's part: the n-th button with that label pressed for the coming frame.
+		public static void Press(string label, int n = 1) { pressed[label] = n; }
+		internal static void Begin() { drawing = new List<string>(); counted.Clear(); }
 		internal static void End() { drawn = drawing; pressed.Clear(); }
 		internal static void Clear() { pressed.Clear(); drawn = new List<string>(); }
 	}
