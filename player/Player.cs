@@ -97,8 +97,9 @@ public static class Player
 		{
 			DisplayObject d = parent.getChildAt(i);
 			MovieClipPlayer m = d as MovieClipPlayer;
-			s.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}{1} {2} {3}/{4} alpha {5:0.##}", indent, d.name == "" ? "(unnamed)" : d.name,
-				m == null ? "" : m.symbol, m == null ? 0 : m.currentFrame, m == null ? 0 : m.totalFrames, d.alpha));
+			s.AppendLine(string.Format(CultureInfo.InvariantCulture, "{0}{1} {2} {3}/{4}{5} alpha {6:0.##}", indent, d.name == "" ? "(unnamed)" : d.name,
+				m == null ? "" : m.symbol, m == null ? 0 : m.currentFrame, m == null ? 0 : m.totalFrames,
+				m == null || m.currentLabel == null ? "" : " label " + m.currentLabel, d.alpha));
 			if (d is DisplayObjectContainer c) Walk(c, s, indent + "  ");
 		}
 	}

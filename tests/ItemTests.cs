@@ -18,7 +18,7 @@ public class ItemTests : GameTest
 		Assert.NotNull(Held("south"));
 		WalkToSpot("spot_geti_rope");
 		Player.Click("activecircle");
-		Assert.Equal("itemfull", Clip("smiswf").currentLabel);
+		Assert.Contains("smiswf Flashs/smi_play.swf:syst_america 1/10 label itemfull", Player.Show());
 		Assert.Equal("freeact", Manager.playerstate);
 		Player.Wait(2.5f);
 		Assert.Equal("road__land", Spot("spot_geti_rope").transform.parent.name);
