@@ -332,8 +332,9 @@ public static class Levels
 			{
 				GameObject g = new GameObject("gain_cos_" + costume);
 				Add<Playeranim>(g);
-				Anim(g, Clip("idle", 2, 1.9f, "rest"), Clip("walk", 0.6f, 0.15f, "walksound", 0.45f, "walksound"), Clip("run", 0.5f, 0.25f, "runsound"),
-					Clip("view", 2), Clip("numl", 2), Clip("tryitem", 2), Clip("jackevade", 1, 0.5f, "hue"), Clip("gain_idle", 2), Clip("die", 2));
+				AnimationClip idle = Clip("idle", 2, 1.9f, "rest"), walk = Clip("walk", 0.6f, 0.15f, "walksound", 0.45f, "walksound");
+				idle.wrapMode = walk.wrapMode = WrapMode.Loop;
+				Anim(g, idle, walk, Clip("view", 2), Clip("numl", 2), Clip("tryitem", 2), Clip("jackevade", 1, 0.5f, "hue"), Clip("gain_idle", 2), Clip("die", 2));
 				Chain(g, "Bip001", "Bip001 Pelvis", "Bip001 Spine");
 				return g;
 			});

@@ -58,10 +58,11 @@ public class GhostTests : GameTest
 public class HpTests : GameTest
 {
 	[Fact]
-	public void WalkingCostsHpAndShowsTheImpactAndRestingGivesItBack()
+	public void StandingRestsWalkingCostsHpAndShowsTheImpactAndRestingGivesItBack()
 	{
 		Start(1);
-		Player.Wait(1);
+		Player.Wait(5);
+		Assert.Equal(63f, Manager.myhp, 3);
 		float hp = Manager.myhp;
 		Player.KeyDown(KeyCode.D);
 		Player.Wait(0.5f);

@@ -94,6 +94,8 @@ namespace UnityEngine
 		public AnimationClip clip;
 		public WrapMode wrapMode;
 
+		// As Unity does (playAutomatically is on by default), the default clip plays by itself when the object becomes active.
+		internal void Enabled() { if (enabled) Play(); }
 		public AnimationState this[string clipName] { get { return State(clipName); } }
 		AnimationState State(string clipName)
 		{
@@ -104,8 +106,10 @@ namespace UnityEngine
 		{
 			if (c == null) return;
 			AnimationState s = State(newName);
-			if (s == null) { s = new AnimationState { name = newName, wrapMode = c.wrapMode }; states.Add(s); }
+			if (s == null) { s = new AnimationState { name = newName }; states.Add(s); }
+			// a clip added under a name in use replaces it, with its own wrap mode
 			s.clip = c;
+			s.wrapMode = c.wrapMode;
 			if (clip == null) clip = c;
 		}
 		public AnimationClip GetClip(string clipName) { AnimationState s = State(clipName); return s == null ? null : s.clip; }

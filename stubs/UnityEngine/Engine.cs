@@ -88,10 +88,10 @@ namespace UnityEngine
 		}
 		internal static void Register(GameObject g) { if (!g.asset) objects.Add(g); }
 
-		// Awake and UnityScript's Main when the object first becomes active; OnEnable each time.
+		// Awake and UnityScript's Main when the object first becomes active; OnEnable, and an Animation's automatic play, each time.
 		static void Wake(GameObject g)
 		{
-			foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour m) WakeOne(m);
+			foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour m) WakeOne(m); else if (c is Animation a) a.Enabled();
 		}
 		static void WakeOne(MonoBehaviour m)
 		{
@@ -109,7 +109,7 @@ namespace UnityEngine
 			if (g.asset || loading) return;
 			foreach (Component c in g.components.ToArray())
 			{
-				if (!(c is MonoBehaviour m)) continue;
+				if (!(c is MonoBehaviour m)) { if (nowActive && c is Animation a) a.Enabled(); continue; }
 				if (nowActive) WakeOne(m);
 				else
 				{
