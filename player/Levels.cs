@@ -275,7 +275,12 @@ public static class Levels
 		uicamera_numl_bedroom bedroom = Numl<uicamera_numl_bedroom>("bedroom", houseroad, 4);
 		Numl<uicamera_numl_shutter>("shutter", houseroad, 5);
 		uicamera_numl_postbox postbox = Numl<uicamera_numl_postbox>("postbox", landroad, 11);
+		// what each solved lock opens (rearcar gives the hoe instead)
 		Shown("mesh_temproomaft", houseroad, 2);
+		Shown("mesh_sickroomaft", houseroad, 3);
+		Shown("mesh_bedroomaft", houseroad, 4);
+		Shown("mesh_shutteraft", houseroad, 5);
+		Shown("mesh_postboxaft", landroad, 11);
 
 		// their hints in the world
 		GameObject names = Obj("namepannel", houseroad, "namepannel");

@@ -68,6 +68,8 @@ public class PuzzleTests : GameTest
 		Assert.Equal("freeact", Manager.playerstate);
 		Assert.False(spot.transform.FindChild("puzzle").camera.enabled);
 		Assert.Equal(flashes, Seen("flashimage"));
+		Player.Wait(1);
+		Assert.NotEqual(spot, Get<uicamera_handcircle>("ui_hand").localspot);
 		NoErrors();
 	}
 
