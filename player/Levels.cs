@@ -247,14 +247,9 @@ public static class Levels
 		Shown("item_key", righthand);
 		Shown("mesh_lockeraft", landroad, 6);
 
-		GameObject window = Spot("spot_view_window", landroad, 7);
-		Add<spot_viewcommon>(window);
-		GameObject ghost = Obj("surpriseghost_01", window, "surp");
-		surpriseghost g = Add<surpriseghost>(ghost);
-		g.ghostname = "heri";
-		g.typenear = false;
-		Anim(ghost, Clip("surprise", 2, 2, "animationend"));
-		Obj("cam", ghost, null, 0, 1, -1);
+		View("spot_view_window", landroad, 7, "surpriseghost_01", false, false);
+		// in the house past the shutter, a near ghost that catches
+		View("spot_view_hall", houseroad, 6, "surpriseghost_02", true, true);
 
 		Path("path_int_house", landroad, 8, "path_out_house", houseroad, 1);
 
@@ -301,6 +296,20 @@ public static class Levels
 		postbox.hintnum1 = Shown("hintnum1", landroad);
 		postbox.hintnum2 = Shown("hintnum2", landroad);
 		postbox.hintnum3 = Shown("hintnum3", landroad);
+	}
+
+	// A view spot with its surprise ghost: a near one appears as the player comes close, one that jacks starts a struggle.
+	static void View(string name, GameObject road, float x, string ghostName, bool near, bool jack)
+	{
+		GameObject view = Spot(name, road, x);
+		Add<spot_viewcommon>(view);
+		GameObject ghost = Obj(ghostName, view, "surp");
+		surpriseghost g = Add<surpriseghost>(ghost);
+		g.ghostname = "heri";
+		g.typenear = near;
+		g.jack = jack;
+		Anim(ghost, Clip("surprise", 2, 2, "animationend"));
+		Obj("cam", ghost, null, 0, 1, -1);
 	}
 
 	static T Numl<T>(string name, GameObject road, float x) where T : Component

@@ -55,6 +55,35 @@ public class GhostTests : GameTest
 	}
 }
 
+public class NearGhostTests : GameTest
+{
+	void WalkIntoTheHall(int difficult)
+	{
+		Start(1, difficult: difficult);
+		Player.Wait(1);
+		WalkUntil(KeyCode.D, () => Seen("inoutcircle"));
+		Player.Click("inoutcircle");
+		Player.Wait(3);
+		Player.KeyDown(KeyCode.D);
+		for (int i = 0; i < 150 && Manager.playerstate == "freeact"; i++) Player.Frames(1);
+		Player.KeyUp(KeyCode.D);
+	}
+
+	[Fact]
+	public void ANearGhostNeverAppearsOnEasyAndOtherwiseAppearsAsThePlayerComesCloseAndCatches()
+	{
+		WalkIntoTheHall(0);
+		Assert.Equal("freeact", Manager.playerstate);
+		Assert.True(PlayerSpot.position.x > 6);
+		WalkIntoTheHall(1);
+		Assert.Equal("surprise", Manager.playerstate);
+		Transform cam = GameObject.Find("surpriseghost_02").transform.FindChild("cam");
+		Assert.Equal(cam.position, GameObject.FindGameObjectWithTag("viewcamera").transform.position);
+		Player.Wait(2);
+		Assert.Equal("arrow", Manager.playerstate);
+	}
+}
+
 public class HpTests : GameTest
 {
 	[Fact]
