@@ -142,13 +142,19 @@ public class LoadInGameTests : GameTest
 		Player.Click("textbtn_lastback");
 		Player.Frames(10);
 		Player.Click("frame_back");
-		// the game goes on: the key is dropped, the code changes, the player walks on
+		// the game goes on: the key is dropped, the code changes, the player walks on and solves the rearcar
 		Get<uicamera_item>("ui_item").SendMessage(slot + "itemdrop");
 		puzzle.passwordinit();
 		Manager.workprocess = 7;
 		PlayerPrefs.SetInt("difficult", 2);
-		WalkUntil(KeyCode.D, () => PlayerSpot.position.x > 2);
-		Player.Frames(5);
+		GameObject rearcar = Spot("spot_numl_rearcar");
+		WalkToSpot(rearcar);
+		Player.Click("activecircle");
+		Player.Wait(3);
+		PuzzleTests.Dial(rearcar.transform.FindChild("puzzle").GetComponent<uicamera_numl_rearcar>());
+		Player.Click("unpackbtn");
+		Player.Wait(2);
+		Assert.Equal("road__land", Spot("spot_geti_hoe").transform.parent.name);
 		for (int i = 0; i < 2 && !Seen("frame_back"); i++) Player.Key(KeyCode.Escape);
 		Player.Frames(10);
 		Player.Click("frame_load");
@@ -158,7 +164,12 @@ public class LoadInGameTests : GameTest
 		Assert.Equal(code, string.Join("", Field<int[]>(puzzle, "password")));
 		Assert.Equal(3f, Manager.workprocess);
 		Assert.Equal(1, PlayerPrefs.GetInt("difficult"));
+		Assert.False(rearcar.GetComponent<spot_numlcommon>().isunlock);
+		Assert.Equal("sourceready", Spot("spot_geti_hoe").transform.parent.name);
+		Assert.Equal(PlayerPrefs.GetString("1slotlocal_6"), string.Join("", Field<int[]>(rearcar.transform.FindChild("puzzle").GetComponent<uicamera_numl_rearcar>(), "localword")));
+		NoErrors();
 		Assert.True(PlayerSpot.position.x < 0);
 		Assert.Equal("freeact", Manager.playerstate);
+		WalkToSpot(rearcar);
 	}
 }

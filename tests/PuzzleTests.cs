@@ -8,11 +8,11 @@ public class PuzzleTests : GameTest
 	static int[] Local(Component puzzle) { return Field<int[]>(puzzle, "localword"); }
 
 	// What a person does to change a digit: the up button, or for the postbox the number's own button.
-	static void Change(Component puzzle, int i)
+	internal static void Change(Component puzzle, int i)
 	{
 		Player.Click(puzzle is uicamera_numl_postbox ? "num" + (i + 1) + "clip" : "up" + i + "btn");
 	}
-	static void Dial(Component puzzle)
+	internal static void Dial(Component puzzle)
 	{
 		for (int i = 0; i < Password(puzzle).Length; i++)
 			for (int n = 0; n < 10 && Local(puzzle)[i] != Password(puzzle)[i]; n++) Change(puzzle, i);

@@ -132,8 +132,16 @@ public class spot_numlcommon : MonoBehaviour
 		bool flag = true;
 		if (isunlock == flag)
 		{
-			aftergameobject.transform.position = hideposition;
-			transform.position = oposition;
+			isunlock = false;
+			if (ishaveobject == flag)
+			{
+				aftergameobject.transform.position = hideposition;
+				transform.position = oposition;
+			}
+			if (isgiveitem == flag)
+			{
+				spotmark.transform.position = spotposition;
+			}
 		}
 	}
 
