@@ -24,11 +24,12 @@ public class GameStartTests : GameTest
 	}
 
 	[Fact]
-	public void UnpaidTheDemoBlockerStays()
+	public void UnpaidTheDemoBlockerStaysEvenWhenAnOldPrefsFileSaysPaid()
 	{
+		PlayerPrefs.path = prefs;
+		PlayerPrefs.SetInt("payment", 1);
 		Start(1);
 		Player.Wait(1);
-		Assert.Equal(0, PlayerPrefs.GetInt("payment"));
 		Assert.NotNull(GameObject.Find("demobloc"));
 	}
 }

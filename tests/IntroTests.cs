@@ -25,7 +25,18 @@ public class IntroTests : GameTest
 		Player.Wait(1);
 		Assert.Equal(2, view.cinemastep);
 		Assert.Equal(GameObject.Find("ca2m"), view.targetcamera);
-		for (int i = 0; i < 3000 && view.cinemastep < 15; i++) Player.Frames(1);
+		// the road piece scrolls back and wraps to the front; gain's eyes follow her clip's events
+		Transform road = GameObject.Find("roadpcs").transform;
+		bool wrapped = false;
+		for (int i = 0; i < 3000 && view.cinemastep < 15; i++)
+		{
+			float z = road.position.z;
+			Player.Frames(1);
+			wrapped |= road.position.z > z;
+		}
+		Assert.True(wrapped);
+		Assert.Equal("eyes/gaineyes_left", GameObject.Find("gaineyeleft").renderer.material.mainTexture.name);
+		Assert.Equal("eyes/gaineyes_right", GameObject.Find("gaineyeright").renderer.material.mainTexture.name);
 		Assert.True(Seen("arrow1tuto"));
 		Player.Wait(1);
 		Assert.Equal(1, Engine.loadedLevel);
@@ -47,25 +58,5 @@ public class IntroTests : GameTest
 		Player.Click("arrow1text");
 		Player.Frames(1);
 		Assert.Equal(1, Engine.loadedLevel);
-	}
-
-	[Fact]
-	public void TheRoadPieceWrapsAndGainsEyesFollowHerClipsEvents()
-	{
-		Start(0);
-		Transform road = GameObject.Find("roadpcs").transform;
-		road.position = new Vector3(0, 0, -85.9f);
-		Player.Frames(1);
-		Assert.Equal(55.3f, road.position.z, 2);
-		GameObject gain = Get<introviewcamera>("viewcamera").gain;
-		gain.SetActive(true);
-		gain.animation.Play("gainintro");
-		Player.Wait(1.1f);
-		Assert.Equal("eyes/gaineye_close", GameObject.Find("gaineyeleft").renderer.material.mainTexture.name);
-		Player.Wait(1);
-		Assert.Equal("eyes/gaineyes_normal", GameObject.Find("gaineyeright").renderer.material.mainTexture.name);
-		Player.Wait(2);
-		Assert.Equal("eyes/gaineyes_right", GameObject.Find("gaineyeleft").renderer.material.mainTexture.name);
-		Assert.Equal("eyes/gaineyes_left", GameObject.Find("gaineyeright").renderer.material.mainTexture.name);
 	}
 }

@@ -76,7 +76,9 @@ public class ItemDragTests : GameTest
 		Assert.Equal("notcombine", Clip("smiswf").currentLabel);
 		Assert.NotNull(Held("north"));
 		Player.Wait(2);
+		float hp = Manager.myhp;
 		Drag("north", 600, 400);
+		Assert.Equal(hp - 3, Manager.myhp, 3);
 		Assert.Null(Held("north"));
 		Assert.Equal("road__land", Spot(Held("south") == "spot_geti_key" ? "spot_geti_teddy" : "spot_geti_key").transform.parent.name);
 		Player.Wait(2);

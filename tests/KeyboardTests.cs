@@ -10,7 +10,7 @@ public class KeyboardTests : GameTest
 		Player.Wait(1);
 		Player.Key(KeyCode.F2);
 		Assert.Equal("repeat", Manager.playerstate);
-		Assert.Equal(GameObject.FindGameObjectWithTag("semiface").transform, Field<Transform>(GameObject.FindGameObjectWithTag("struggle1cam").GetComponent<followcamera>(), "target"));
+		Assert.True(GameObject.FindGameObjectWithTag("semi").animation.IsPlaying("struggle_a"));
 		Player.Key(KeyCode.A);
 		Assert.True(Seen("btnflash_left"));
 		Player.Key(KeyCode.D);
@@ -22,7 +22,7 @@ public class KeyboardTests : GameTest
 		Player.Wait(4);
 		Assert.Equal("freeact", Manager.playerstate);
 		Player.Key(KeyCode.F1);
-		Assert.Equal(GameObject.FindGameObjectWithTag("heriface").transform, Field<Transform>(GameObject.FindGameObjectWithTag("struggle1cam").GetComponent<followcamera>(), "target"));
+		Assert.True(GameObject.FindGameObjectWithTag("heri").animation.IsPlaying("struggle_a"));
 	}
 
 	[Fact]

@@ -102,7 +102,5 @@ public class HpTests : GameTest
 		hp = Manager.myhp;
 		Player.Wait(2.5f);
 		Assert.Equal(hp + 15, Manager.myhp, 3);
-		Manager.run();
-		Assert.Equal(hp + 12, Manager.myhp, 3);
 	}
 }

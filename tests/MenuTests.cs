@@ -119,7 +119,8 @@ public class PauseMenuTests : GameTest
 		Assert.True(before == null);
 		GameObject figure = GameObject.FindGameObjectWithTag("playerfigure");
 		Assert.Equal(PlayerSpot, figure.transform.parent);
-		Assert.Equal(figure, Field<GameObject>(GameObject.FindGameObjectWithTag("joystick").GetComponent<joystick>(), "figure"));
+		Player.KeyDown(KeyCode.D);
+		Assert.True(figure.animation.IsPlaying("walk"));
 	}
 }
 

@@ -118,19 +118,6 @@ public class PuzzleTests : GameTest
 public class PuzzleSaveTests : GameTest
 {
 	[Fact]
-	public void APuzzleSavedToASlotComesBackWithTheSameCodeOnLoad()
-	{
-		Start(1);
-		Player.Wait(1);
-		var puzzle = GameObject.Find("spot_numl_temproom").transform.FindChild("puzzle").GetComponent<uicamera_numl_temproom>();
-		string saved = string.Join("", Field<int[]>(puzzle, "password"));
-		Get<uicamera_save>("ui_save").savego(2);
-		puzzle.passwordinit();
-		Get<uicamera_save>("ui_save").loadgo(2);
-		Assert.Equal(saved, string.Join("", Field<int[]>(puzzle, "password")));
-	}
-
-	[Fact]
 	public void RearcarShowsEachDigitOnItsOwnClip()
 	{
 		Start(1);

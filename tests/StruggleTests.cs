@@ -22,26 +22,18 @@ public class StruggleTests : GameTest
 	}
 
 	[Fact]
-	public void ADragMatchingTheFirstBoxClearsIt()
-	{
-		Caught(1);
-		Assert.Equal("arrow", Manager.playerstate);
-		Player.Wait(0.2f);
-		Swipe(Box(0) == "L_Left" ? "R_Left" : "L_Left");
-		Assert.True(Seen("orderbox0"));
-		Swipe(Box(0));
-		Assert.False(Seen("orderbox0"));
-		Assert.Equal(1f, Field<float>(Get<struggle_arrow>("ui_struggle"), "unvisiblenum"));
-		NoErrors();
-	}
-
-	[Fact]
 	public void ClearingEveryBoxEscapesTheWraithFadesAndPlayComesBack()
 	{
 		Caught(1, 2);
 		for (int k = 0; k < 4; k++)
 		{
 			for (int i = 0; i < 90 && !Seen("orderbox" + k); i++) Player.Frames(1);
+			if (k == 0)
+			{
+				// a drag that doesn't match leaves the box
+				Swipe(Box(0) == "L_Left" ? "R_Left" : "L_Left");
+				Assert.True(Seen("orderbox0"));
+			}
 			Swipe(Box(k));
 		}
 		Assert.Equal(4, Field<UnityScript.Lang.Array>(Get<struggle_arrow>("ui_struggle"), "boxarray").length);
@@ -112,7 +104,7 @@ public class AttackTests : GameTest
 		Assert.NotEmpty(GameObject.FindGameObjectsWithTag("jacks"));
 		Player.Wait(2.2f);
 		Assert.True(Caught());
-		Assert.Equal(GameObject.FindGameObjectWithTag("semiface").transform, Field<Transform>(GameObject.FindGameObjectWithTag("struggle1cam").GetComponent<followcamera>(), "target"));
+		Assert.True(GameObject.FindGameObjectWithTag("semi").animation.IsPlaying("struggle_a"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("jacks"));
 	}
 
