@@ -29,7 +29,6 @@ public class joystick : MonoBehaviour
 		if (figure == null) return;
 		figure.transform.eulerAngles = new Vector3(0, x > 0 ? 90 : 270, 0);
 		figure.animation.CrossFade("walk");
-		figure.animation["walk"].wrapMode = WrapMode.Loop;
 	}
 
 	private void walkstop()

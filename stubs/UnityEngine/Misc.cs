@@ -27,8 +27,8 @@ namespace UnityEngine
 
 	public static class Input
 	{
-		static readonly HashSet<KeyCode> held = new HashSet<KeyCode>(), down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
-		static bool mouseHeld, mouseDown, mouseUp;
+		static readonly HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
+		static bool mouseDown, mouseUp;
 		public static Vector3 mousePosition { get; private set; }
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
@@ -37,13 +37,13 @@ namespace UnityEngine
 		public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
 
 		// The player's part: what a person did before the coming frame. Screen y grows upward.
-		public static void PressKey(KeyCode key) { held.Add(key); down.Add(key); }
-		public static void ReleaseKey(KeyCode key) { held.Remove(key); up.Add(key); }
+		public static void PressKey(KeyCode key) { down.Add(key); }
+		public static void ReleaseKey(KeyCode key) { up.Add(key); }
 		public static void MoveMouse(float x, float y) { mousePosition = new Vector3(x, y, 0); }
-		public static void PressMouse() { mouseHeld = true; mouseDown = true; }
-		public static void ReleaseMouse() { mouseHeld = false; mouseUp = true; }
+		public static void PressMouse() { mouseDown = true; }
+		public static void ReleaseMouse() { mouseUp = true; }
 		internal static void EndFrame() { down.Clear(); up.Clear(); mouseDown = mouseUp = false; }
-		internal static void Clear() { held.Clear(); EndFrame(); mouseHeld = false; }
+		internal static void Clear() { EndFrame(); }
 	}
 
 	public static class GUI
@@ -163,11 +163,9 @@ namespace UnityEngine
 	// includes the pcplay licence server, whose stand-in this is: it always refuses.
 	public class WWW
 	{
-		public readonly string url;
-		public WWW(string url) { this.url = url; }
+		public WWW(string url) { }
 		public bool isDone { get { return true; } }
 		public string text { get { return ""; } }
-		public string error { get { return "no network here: " + url; } }
 	}
 }
 

@@ -165,7 +165,7 @@ namespace UnityEngine
 		public void StopAllCoroutines() { foreach (Coroutine c in routines) c.done = true; routines.Clear(); }
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -218,7 +218,6 @@ namespace UnityEngine
 			Vector3 d = worldPosition - position;
 			if (d.magnitude > 0) rotation = Quaternion.LookRotation(d);
 		}
-		public IEnumerator GetEnumerator() { return new List<Transform>(children).GetEnumerator(); }
 		internal void Walk(Action<Transform> visit)
 		{
 			visit(this);

@@ -12,7 +12,6 @@ namespace pumpkin.events
 	{
 		public const string ENTER_FRAME = "enterFrame";
 		public readonly string type;
-		public object target;
 		public CEvent(string type) { this.type = type; }
 	}
 
@@ -47,7 +46,6 @@ namespace pumpkin.events
 		}
 		public void dispatchEvent(CEvent e)
 		{
-			if (e.target == null) e.target = this;
 			foreach (KeyValuePair<string, EventCallback> l in listeners.ToArray()) if (l.Key == e.type) l.Value(e);
 			foreach (Tuple<string, GameObject, string> m in messages.ToArray()) if (m.Item1 == e.type && m.Item2 != null) m.Item2.SendMessage(m.Item3);
 		}

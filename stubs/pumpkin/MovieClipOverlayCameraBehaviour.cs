@@ -56,7 +56,7 @@ public class MovieClipOverlayCameraBehaviour : MonoBehaviour
 	// A mouse event on a clip, passed on up to its parents as Flash does.
 	public static void Mouse(DisplayObject clip, string type)
 	{
-		MouseEvent e = new MouseEvent(type) { target = clip };
+		MouseEvent e = new MouseEvent(type);
 		for (DisplayObject d = clip; d != null; d = d.parent) d.dispatchEvent(e);
 	}
 }
