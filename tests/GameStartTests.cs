@@ -26,7 +26,6 @@ public class GameStartTests : GameTest
 	[Fact]
 	public void UnpaidTheDemoBlockerStaysEvenWhenAnOldPrefsFileSaysPaid()
 	{
-		PlayerPrefs.path = prefs;
 		PlayerPrefs.SetInt("payment", 1);
 		Start(1);
 		Player.Wait(1);

@@ -13,13 +13,12 @@ public abstract class GameTest : IDisposable
 	protected readonly List<string> log = new List<string>();
 	protected readonly string prefs = Path.GetTempFileName();
 
-	protected GameTest() { Debug.written += Keep; }
+	protected GameTest() { Debug.written += Keep; PlayerPrefs.path = prefs; }
 	void Keep(string line) { log.Add(line); }
 	public void Dispose() { Debug.written -= Keep; File.Delete(prefs); }
 
 	protected void Start(int level, bool develop = false, int seed = 1, int? difficult = null)
 	{
-		PlayerPrefs.path = prefs;
 		if (difficult.HasValue) PlayerPrefs.SetInt("difficult", difficult.Value);
 		Player.Start(level, develop, prefs, seed);
 	}

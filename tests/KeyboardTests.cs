@@ -70,7 +70,6 @@ public class EndingTests : GameTest
 	[Fact]
 	public void ClearnumberIsNeverLowered()
 	{
-		PlayerPrefs.path = prefs;
 		PlayerPrefs.SetInt("clearnumber", 3);
 		PlayerPrefs.SetInt("difficult", 0);
 		Start(1);

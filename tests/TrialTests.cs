@@ -6,7 +6,6 @@ public class TrialTests : GameTest
 	[Fact]
 	public void EveryStartPassesLevelZerosCheckSoLevelOneShowsTheUpdateDialogWhoseLaterButtonQuits()
 	{
-		PlayerPrefs.path = prefs;
 		PlayerPrefs.SetInt("updatebool", 0);
 		PlayerPrefs.SetInt("payment", 1);
 		Start(1);

@@ -212,7 +212,6 @@ namespace UnityEngine
 			object w = c.waiting;
 			if (w is WaitForSeconds s && Time.time + 1e-4f < s.until) return;
 			if (w is Coroutine other && !other.done) return;
-			if (w is WWW www && !www.isDone) return;
 			Step(c);
 		}
 		static void Step(Coroutine c)

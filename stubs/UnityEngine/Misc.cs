@@ -159,12 +159,11 @@ namespace UnityEngine
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
 
-	// No network on this machine: every request ends at once with an error and empty text. That
+	// No network on this machine: every request ends at once with empty text. That
 	// includes the pcplay licence server, whose stand-in this is: it always refuses.
 	public class WWW
 	{
 		public WWW(string url) { }
-		public bool isDone { get { return true; } }
 		public string text { get { return ""; } }
 	}
 }
