@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -16,6 +17,8 @@ public class SaveTests : GameTest
 		Assert.Equal("Flashs/save.swf:point_bg", Clip("background").symbol);
 		Player.Click("frame_save");
 		Player.Click("slot3window");
+		pumpkin.display.Stage stage = Get<MovieClipOverlayCameraBehaviour>("ui_save").stage;
+		Assert.Single(Enumerable.Range(0, stage.numChildren), i => stage.getChildAt(i).name == "slot3blood");
 		Assert.Equal(1, PlayerPrefs.GetInt("3_savecount"));
 		Assert.Equal(System.DateTime.Now.ToString("MM/dd/yyyy"), PlayerPrefs.GetString("3_date"));
 		Assert.Equal(10, Clip("slot3number12").currentFrame);
@@ -161,6 +164,11 @@ public class LoadInGameTests : GameTest
 		Player.Click("frame_load");
 		Player.Click("slot1window");
 		Player.Frames(2);
+		// the slot screen's digits and difficulty icon go with it
+		pumpkin.display.Stage stage = Get<MovieClipOverlayCameraBehaviour>("ui_save").stage;
+		Assert.Null(stage.getChildByName("slot1number0"));
+		Assert.Null(stage.getChildByName("slot1number13"));
+		Assert.Null(stage.getChildByName("1difficulticon"));
 		Assert.Equal("spot_geti_key", Held(slot));
 		Assert.Equal(code, string.Join("", Field<int[]>(puzzle, "password")));
 		Assert.Equal(3f, Manager.workprocess);

@@ -136,7 +136,7 @@ public class developgui : MonoBehaviour {
 			for (int index1 = 1; index1 < 7; index1++) {
 				GUI.Label(new Rect(index * 300, 140 + (index1 * 30), 300, 30), index.ToString() + "slotpass_" + index1.ToString() + "   :   " + PlayerPrefs.GetString(index.ToString() + "slotpass_" + index1.ToString()));
 			}
-			GUI.Label(new Rect(550, 300, 300, 300), PlayerPrefs.GetString(index.ToString() + "_date").ToString() + "!!!!");
+			GUI.Label(new Rect(index * 300, 350, 300, 300), PlayerPrefs.GetString(index.ToString() + "_date").ToString() + "!!!!");
 		}
 		if (GUI.Button(new Rect(0, 200, 100, 30), "deletedata")) {
 			PlayerPrefs.DeleteAll();

@@ -115,6 +115,7 @@ namespace UnityEngine
 		public static string GetString(string key) { return Get(key, ""); }
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
 		public static void DeleteAll() { Values().Clear(); Write(); }
+		public static void DeleteKey(string key) { Values().Remove(key); Write(); }
 	}
 
 	public static class Resources

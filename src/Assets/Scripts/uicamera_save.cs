@@ -227,7 +227,8 @@ public virtual void removeswf(string namae) {
 }
 public virtual void removedata(int slot) {
     UnityEngine.Debug.Log("removedata said");
-    UnityEngine.PlayerPrefs.DeleteAll();
+    UnityEngine.PlayerPrefs.DeleteKey(slot.ToString() + "_savecount");
+    savefiledetect();
 }
 public virtual void allmenuload() {
     // save game menu open sound
@@ -298,10 +299,10 @@ public virtual void allmenuremove() {
                 removeswf("slot" + slot.ToString() + "blood");
                 removeswf("slot" + slot.ToString() + "text");
                 removeswf("slot" + slot.ToString() + "window");
-                removeswf("slot" + slot.ToString() + "number1");
-                removeswf("slot" + slot.ToString() + "number2");
-                removeswf("slot" + slot.ToString() + "number3");
-                removeswf("slot" + slot.ToString() + "number4");
+                for (var i = 0; i < 15; i++) {
+                    removeswf("slot" + slot.ToString() + "number" + i.ToString());
+                }
+                removeswf(slot.ToString() + "difficulticon");
                 removeswf("slot" + slot.ToString() + "language");
             }
         }
@@ -644,7 +645,7 @@ public virtual void savego(float slot) {
     // save progress INFORMATION
     // difficult/save date/save time
     string datestring = DateTime.Now.ToString("MM/dd/yyyy");
-    string timestring = DateTime.Now.ToString("hh:mm:ss");
+    string timestring = DateTime.Now.ToString("HH:mm:ss");
     UnityEngine.PlayerPrefs.SetInt(slot.ToString() + "_difficult", UnityEngine.PlayerPrefs.GetInt("difficult"));
     UnityEngine.PlayerPrefs.SetString(slot.ToString() + "_date", datestring);
     UnityEngine.PlayerPrefs.SetString(slot.ToString() + "_time", timestring);
@@ -764,6 +765,8 @@ public virtual void slotrefresh(int i) {
     }
     // difficult mark removing
     removeswf(i.ToString() + "difficulticon");
+    removeswf("slot" + i.ToString() + "blood");
+    removeswf("slot" + i.ToString() + "text");
     slotblood = new MovieClip("Flashs/savenext.swf:slotblood");
     slotblood.x = 420 * i - 200;
     slotblood.y = 380;
@@ -771,6 +774,7 @@ public virtual void slotrefresh(int i) {
     slottext = new MovieClip("Flashs/savenext.swf:slottext");
     slottext.x = stage.getChildByName("slot" + i.ToString() + "blood").x;
     slottext.y = stage.getChildByName("slot" + i.ToString() + "blood").y;
+    slotswfinit(slottext, "slot" + i.ToString() + "text");
     number = new MovieClip("Flashs/savenext.swf:number");
     number.x = stage.getChildByName("slot" + i.ToString() + "blood").x + -100 * per_x;
     number.y = stage.getChildByName("slot" + i.ToString() + "blood").y - 70 * per_y;

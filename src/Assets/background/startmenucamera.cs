@@ -172,13 +172,13 @@ public class startmenucamera : MonoBehaviour {
 	public void savefiledetect(){
 		int i = 3;
 		for(int child=1; child < 4; child++){
+			if(!PlayerPrefs.HasKey (child + "_savecount")){i--;}
 			if(PlayerPrefs.GetInt (child + "_savecount") < 1){
 				PlayerPrefs.SetInt(child + "_savecount", 0);
 				PlayerPrefs.SetFloat(child + "_workprocess", 0);
 				PlayerPrefs.SetInt(child + "_difficult", 0);
 				PlayerPrefs.SetString(child + "_date", "00/00/0000");
 				PlayerPrefs.SetString(child + "_time", "00:00:00");
-				i--;
 			}
 		}
 		if( i < 1 ) {setlocallanguage(3);}
@@ -262,14 +262,16 @@ public class startmenucamera : MonoBehaviour {
 		} 
 		setlanguage(i);
 		flags.gotoAndStop(i);
-		text_tuto.gotoAndStop (i);
-		text_newgame.gotoAndStop (i);
-		text_close.gotoAndStop (i);
-		text_load.gotoAndStop (i);
-		text_zero.gotoAndStop (i);
-		text_hard.gotoAndStop (i);
-		text_lastback.gotoAndStop (i);
-		text_easy.gotoAndStop (i);
+		if (text_tuto != null) {
+			text_tuto.gotoAndStop (i);
+			text_newgame.gotoAndStop (i);
+			text_close.gotoAndStop (i);
+			text_load.gotoAndStop (i);
+			text_zero.gotoAndStop (i);
+			text_hard.gotoAndStop (i);
+			text_lastback.gotoAndStop (i);
+			text_easy.gotoAndStop (i);
+		}
 		setlocallanguage (i);
 	}
 	public void setlanguage(float num){
@@ -633,6 +635,7 @@ public class startmenucamera : MonoBehaviour {
 		slottext = new p.MovieClip ("Flashs/savenext.swf:" + "slottext");
 		slottext.x = stage.getChildByName ("slot" + i.ToString () + "blood").x;
 		slottext.y = stage.getChildByName ("slot" + i.ToString () + "blood").y;
+		slotswfinit (slottext, "slot" + i.ToString () + "text");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x +-100 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;

@@ -164,7 +164,8 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
     public virtual void removedata(int slot)
     {
         UnityEngine.Debug.Log("removedata said");
-        UnityEngine.PlayerPrefs.DeleteAll();
+        UnityEngine.PlayerPrefs.DeleteKey(slot + "_savecount");
+        this.savefiledetect();
     }
     public virtual void allmenuload()
     {
@@ -226,10 +227,11 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
             this.removeswf("slot" + i + "blood");
             this.removeswf("slot" + i + "text");
             this.removeswf("slot" + i + "window");
-            this.removeswf("slot" + i + "number1");
-            this.removeswf("slot" + i + "number2");
-            this.removeswf("slot" + i + "number3");
-            this.removeswf("slot" + i + "number4");
+            for (int j = 0; j < 15; j++)
+            {
+                this.removeswf("slot" + i + "number" + j);
+            }
+            this.removeswf(i + "difficulticon");
             this.removeswf("slot" + i + "language");
         }
         this.removeswf("textbtn_lastback");
@@ -493,7 +495,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
         UnityEngine.PlayerPrefs.SetInt((slot + "_savecount"), this.savecount);
         UnityEngine.PlayerPrefs.SetFloat((slot + "_workprocess"), ((gamemanager)(this.transform.parent.gameObject.GetComponent(typeof(gamemanager)))).workprocess);
         string present_date = System.DateTime.Now.ToString("MM/dd/yy");
-        string present_time = System.DateTime.Now.ToString("hh:mm:ss");
+        string present_time = System.DateTime.Now.ToString("HH:mm:ss");
         UnityEngine.PlayerPrefs.SetInt((slot + "_difficult"), this.difficult);
         UnityEngine.PlayerPrefs.SetString((slot + "_date"), present_date);
         UnityEngine.PlayerPrefs.SetString((slot + "_time"), present_time);
@@ -536,6 +538,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
             this.removeswf("slot" + i + "blood");
             this.removeswf("slot" + i + "text");
             this.removeswf("slot" + i + "window");
+            this.removeswf(i + "difficulticon");
             for (int j = 0; j < 15; j++)
             {
                 this.removeswf("slot" + i + "number" + j);
@@ -596,6 +599,8 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
             this.removeswf("slot" + i + "number" + j);
         }
         this.removeswf(i + "difficulticon");
+        this.removeswf("slot" + i + "blood");
+        this.removeswf("slot" + i + "text");
         this.slotblood = new pumpkin.display.MovieClip("Flashs/savenext.swf:" + "slotblood");
         this.slotblood.x = -200 + 420 * i;
         this.slotblood.y = 380;
