@@ -64,7 +64,9 @@ public class PuzzleTests : GameTest
 		Player.Click("unpackbtn");
 		Assert.True(spot.GetComponent<spot_numlcommon>().isunlock);
 		Assert.True(Seen("successclip"));
+		for (int i = 0; i < 9; i++) Assert.False(Seen("num" + i + "clip"));
 		for (int i = 0; i < 30 && Seen("successclip"); i++) Player.Frames(1);
+		Assert.Equal(0, puzzle.GetComponent<MovieClipOverlayCameraBehaviour>().stage.numChildren);
 		Assert.Equal("freeact", Manager.playerstate);
 		Assert.False(spot.transform.FindChild("puzzle").camera.enabled);
 		Assert.Equal(flashes, Seen("flashimage"));
@@ -118,7 +120,7 @@ public class PuzzleTests : GameTest
 public class PuzzleSaveTests : GameTest
 {
 	[Fact]
-	public void RearcarShowsEachDigitOnItsOwnClip()
+	public void RearcarShowsEachDigitOnItsOwnClipAndASaveKeepsAZeroDial()
 	{
 		Start(1);
 		Player.Wait(1);
@@ -131,5 +133,11 @@ public class PuzzleSaveTests : GameTest
 		Player.Frames(1);
 		Assert.Equal(5, Clip("num0clip").currentFrame);
 		for (int i = 1; i < 4; i++) Assert.Equal(10, Clip("num" + i + "clip").currentFrame);
+		for (int n = 0; n < 10 && puzzle.localword[0] != 10; n++) Player.Click("down0btn");
+		int[] dials = (int[])puzzle.localword.Clone();
+		spot.SendMessage("statesave", 3f);
+		Assert.Equal(4, PlayerPrefs.GetString("3slotlocal_6").Length);
+		spot.SendMessage("stateload", 3f);
+		Assert.Equal(dials, puzzle.localword);
 	}
 }

@@ -286,7 +286,7 @@ public class uicamera_numl_postbox : MonoBehaviour
     }
     public virtual void  successarrange()
     {
-        for (int i = 0; i < 4; i++)
+        for (int i = 1; i < 9; i++)
         {
             removeswf("num" + i.ToString() + "clip");
             removeswf("up" + i.ToString() + "btn");
@@ -318,7 +318,7 @@ public class uicamera_numl_postbox : MonoBehaviour
     {
         for (int i = target.Length - 1; i > 0; i--)
         {
-            int j = UnityEngine.Random.Range(0, i);
+            int j = UnityEngine.Random.Range(0, i + 1);
             int temp = target[i];
             target[i] = target[j];
             target[j] = temp;

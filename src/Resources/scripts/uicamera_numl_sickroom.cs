@@ -524,7 +524,7 @@ public class uicamera_numl_sickroom : MonoBehaviour
 	{
 		for (int i = target.Length - 1; i > 0; i--)
 		{
-			int objsection = UnityEngine.Random.Range(0, i);
+			int objsection = UnityEngine.Random.Range(0, i + 1);
 			int objtemp = target[i];
 			target[i] = target[objsection];
 			target[objsection] = objtemp;

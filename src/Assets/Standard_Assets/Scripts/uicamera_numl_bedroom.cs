@@ -351,7 +351,8 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		removeswf("unpackbtn");
 		removeswf("returnbtn");
 		removeswf("successclip");
-		removeswf("unpackbtngreen");
+		removeswf("unpackbtngr");
+		removeswf("mask");
 	}
 
 	public virtual void up0btnpress()
@@ -557,7 +558,7 @@ public class uicamera_numl_bedroom : MonoBehaviour
 	{
 		for (int num = target.Length - 1; num > 0; num--)
 		{
-			int num2 = UnityEngine.Random.Range(0, num);
+			int num2 = UnityEngine.Random.Range(0, num + 1);
 			int num3 = target[num];
 			target[num] = target[num2];
 			target[num2] = num3;

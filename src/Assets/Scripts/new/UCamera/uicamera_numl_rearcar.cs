@@ -132,7 +132,7 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		public virtual void puzzlesave(int slot)
 		{
 		PlayerPrefs.SetString(slot.ToString() + "slotpass_6", this.password[0].ToString() + this.password[1].ToString() + this.password[2].ToString() + this.password[3].ToString());
-		PlayerPrefs.SetString(slot.ToString() + "slotlocal_6", this.localword[0].ToString() + this.localword[1].ToString() + this.localword[2].ToString() + this.localword[3].ToString());
+		PlayerPrefs.SetString(slot.ToString() + "slotlocal_6", (this.localword[0] % 10).ToString() + (this.localword[1] % 10).ToString() + (this.localword[2] % 10).ToString() + (this.localword[3] % 10).ToString());
 		}
 		
 		public virtual void puzzleload(int slot)
@@ -141,6 +141,13 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		this.passstring = PlayerPrefs.GetString(slot.ToString() + "slotpass_6");
 		this.localstring = PlayerPrefs.GetString(slot.ToString() + "slotlocal_6");
 		this.hintinit();
+		for (int i = 0; i < 4; ++i)
+		{
+			if (this.localword[i] == 0)
+			{
+				this.localword[i] = 10;
+			}
+		}
 		}
 		
 		public virtual void randomtak()
@@ -557,7 +564,7 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		{
 		for (int a = target.Length - 1; a > 0; --a)
 		{
-			int i = UnityEngine.Random.Range(0, a);
+			int i = UnityEngine.Random.Range(0, a + 1);
 			int temp = target[a];
 			target[a] = target[i];
 			target[i] = temp;
