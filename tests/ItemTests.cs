@@ -9,6 +9,8 @@ public class ItemTests : GameTest
 	{
 		Start(1);
 		Player.Wait(1);
+		WalkToSpot("spot_geti_key");
+		Assert.Equal("sensor", GameObject.Find("previewitem").transform.parent.name);
 		TakeItem("key");
 		Assert.Contains("spot_geti_key", new[] { Held("north"), Held("south") });
 		Assert.EndsWith("geti_america", Get<uicamera_smi>("ui_smi").smiclip.symbol);

@@ -33,6 +33,16 @@ public class LockTests : GameTest
 		Assert.Equal("freeact", Manager.playerstate);
 		NoErrors();
 	}
+
+	[Fact]
+	public void ABipedBlocWhoseHandsHoldNoKeyStillHidesWhatItOpens()
+	{
+		Start(1);
+		GameObject.Find("item_key").transform.parent = null;
+		Player.Wait(1);
+		Assert.Equal(-2f, GameObject.Find("mesh_lockeraft").transform.position.y, 3);
+		NoErrors();
+	}
 }
 
 public class GhostTests : GameTest

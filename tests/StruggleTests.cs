@@ -35,6 +35,12 @@ public class StruggleTests : GameTest
 				Assert.True(Seen("orderbox0"));
 			}
 			Swipe(Box(k));
+			if (k == 0)
+			{
+				// the next box's swipe before that box appears clears nothing
+				Assert.False(Seen("orderbox1"));
+				Swipe((string)Field<UnityScript.Lang.Array>(Get<struggle_arrow>("ui_struggle"), "boxarray")[1]);
+			}
 		}
 		Assert.Equal(4, Field<UnityScript.Lang.Array>(Get<struggle_arrow>("ui_struggle"), "boxarray").length);
 		Assert.Equal("escape", Manager.playerstate);
@@ -106,6 +112,31 @@ public class AttackTests : GameTest
 		Assert.True(Caught());
 		Assert.True(GameObject.FindGameObjectWithTag("semi").animation.IsPlaying("struggle_a"));
 		Assert.Empty(GameObject.FindGameObjectsWithTag("jacks"));
+	}
+
+	[Fact]
+	public void StoppingATryWhileAJackAppearsSendsTheJackAway()
+	{
+		Begin(14);
+		WalkToSpot("spot_bloc_locker");
+		Player.Press("activecircle");
+		Player.Frames(3);
+		Assert.Single(GameObject.FindGameObjectsWithTag("jacks"));
+		Player.Release("trybackclip");
+		Player.Frames(1);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("jacks"));
+	}
+
+	[Fact]
+	public void AJackOnTheWayIntoTheHouseAppearsAtThePlayer()
+	{
+		Begin(3);
+		Manager.workprocess = 50;
+		WalkUntil(KeyCode.D, () => Seen("inoutcircle"));
+		Player.Press("inoutcircle");
+		Player.Frames(3);
+		float x = Spot("path_int_house").transform.position.x;
+		Assert.InRange(GameObject.FindGameObjectWithTag("jacks").transform.position.x, x - 0.5f, x + 0.5f);
 	}
 
 	[Fact]

@@ -77,7 +77,7 @@ public class cinemasmi : MonoBehaviour
 		int i = 1;
 		while (i < 30)
 		{
-			targetswf.alpha = targetswf.alpha + 0.02f * i;
+			targetswf.alpha = targetswf.alpha + 0.02f;
 			yield return new WaitForSeconds(0.05f);
 			i++;
 		}

@@ -159,7 +159,7 @@ public class gamemanager : MonoBehaviour
 
         hands = GameObject.FindGameObjectsWithTag("jacks");
 
-        for (int i = 0; i < hands.Length - 1; i++) hands[i].SendMessage("terminate");
+        for (int i = 0; i < hands.Length; i++) hands[i].SendMessage("terminate");
 
         trybool = false;
 
@@ -202,7 +202,7 @@ public class gamemanager : MonoBehaviour
 
         hands = GameObject.FindGameObjectsWithTag("jacks");
 
-        for (int i = 0; i < hands.Length - 1; i++) hands[i].SendMessage("terminate");
+        for (int i = 0; i < hands.Length; i++) hands[i].SendMessage("terminate");
 
         trybool = false;
 
@@ -631,7 +631,7 @@ public class gamemanager : MonoBehaviour
                 z_pos_mv = targetobj.transform.position.z + 1.35f;
                 Vector3 position_mv;
                 position_mv = itemjack.transform.position;
-                position_mv.y = z_pos_mv;
+                position_mv.z = z_pos_mv;
                 itemjack.transform.position = position_mv;
 
                 float y_pos_mv;
@@ -702,6 +702,7 @@ public class gamemanager : MonoBehaviour
 				eulerangle_mz.z = rand_z_angle;
 				itemjack.transform.eulerAngles = eulerangle_mz;
 
+                itemjack.transform.position = playerfigure.transform.position;
                 float y_pos_mv;
                 y_pos_mv = playerfigure.transform.position.y + 0.4f;
                 Vector3 position_mv;

@@ -43,7 +43,13 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool selfActive = true;
 		internal bool asset;
-		public string tag = "Untagged";
+		string tagname = "Untagged";
+		// Unity refuses a tag that the project has not defined, and the empty tag never is.
+		public string tag
+		{
+			get { return tagname; }
+			set { if (value == "") throw new ArgumentException("Tag:  is not defined."); tagname = value; }
+		}
 		public int layer;
 
 		public GameObject(string name)

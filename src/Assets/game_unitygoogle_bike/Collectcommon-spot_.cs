@@ -131,7 +131,10 @@ public class spot_bloccommon : MonoBehaviour
 			{
 				isgiveitem = true;
 			}
-			usingitem.renderer.enabled = false;
+			if (usingitem != null)
+			{
+				usingitem.renderer.enabled = false;
+			}
 			oposition = transform.position;
 			if (isgiveitem == kr)
 			{

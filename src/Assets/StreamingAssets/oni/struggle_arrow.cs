@@ -147,7 +147,7 @@ public class struggle_arrow : MonoBehaviour
 		unvisiblenum = 0f;
 		arrowspeed = (4f + PlayerPrefs.GetInt("difficult") * 1.5f + locallevel * 0.25f) * per_x;
 		hpcircle.x = 156f * per_x;
-		hpcircle.y = hh - 140f * per_x;
+		hpcircle.y = hh - 140f * per_y;
 		hpcircle.name = "hpcircle";
 		arrowswfinit(hpcircle);
 		myhp = ((gamemanager)((Component)transform.parent).GetComponent(typeof(gamemanager))).myhp;
@@ -236,7 +236,7 @@ public class struggle_arrow : MonoBehaviour
 
 	public virtual void swipe(string finger)
 	{
-		if (finger == ((object)boxarray[(int)unvisiblenum]).ToString())
+		if (unvisiblenum < visiblenum && finger == ((object)boxarray[(int)unvisiblenum]).ToString())
 		{
 			clearclip.gotoAndPlay(1);
 			clearclip.x = stage.getChildByName(RuntimeServices.op_Addition("orderbox", unvisiblenum)).x;

@@ -171,7 +171,7 @@ public class uicamera_handcircle : MonoBehaviour {
 			previewitem.transform.position=previewposition;
 			previewitem.SendMessage("previews");
 			previewitem.name="previewitem";
-			previewitem.tag="";
+			previewitem.tag="Untagged";
 			previewitem.transform.parent=previewcamera.transform;
 			
 			
