@@ -11,10 +11,10 @@ public class previewframecamera : MonoBehaviour {
 	
 	public virtual void Start () {
 		ww = UnityEngine.Screen.width;
-		per_x = ((float)ww / (float)1280);
+		per_x = (ww / 1280);
 		
 		hh = UnityEngine.Screen.height;
-		per_y = ((float)hh / (float)800);
+		per_y = (hh / 800);
 		
 		closedetail();
 		
@@ -23,32 +23,32 @@ public class previewframecamera : MonoBehaviour {
 	
 	public virtual void viewdetail () {
 		ww = UnityEngine.Screen.width;
-		per_x = ((float)ww / (float)1280);
+		per_x = (ww / 1280);
 		
 		hh = UnityEngine.Screen.height;
-		per_y = ((float)hh / (float)800);
+		per_y = (hh / 800);
 		
 		{
 			var _0 = camera.rect;
-			_0.width = (float)1;
+			_0.width = 1;
 			camera.rect = _0;
 		}
 		{
 			var _1 = camera.rect;
-			_1.height = (float)1;
+			_1.height = 1;
 			camera.rect = _1;
 		}
 		{
 			var _2 = camera.rect;
 			var _3 = _2.center;
-			_3.x = (float)0.5f;
+			_3.x = 0.5f;
 			_2.center = _3;
 			camera.rect = _2;
 		}
 		{
 			var _4 = camera.rect;
 			var _5 = _4.center;
-			_5.y = (float)0.5f;
+			_5.y = 0.5f;
 			_4.center = _5;
 			camera.rect = _4;
 		}
@@ -62,33 +62,33 @@ public class previewframecamera : MonoBehaviour {
 		detailnow = false;
 		
 		ww = UnityEngine.Screen.width;
-		per_x = ((float)ww / (float)1280);
+		per_x = (ww / 1280);
 		
 		hh = UnityEngine.Screen.height;
-		per_y = ((float)hh / (float)800);
+		per_y = (hh / 800);
 		
 		if (gameObject.name == "north") {
 			{
 				var _6 = camera.rect;
-				_6.width = (float)0.1875f;
+				_6.width = 0.1875f;
 				camera.rect = _6;
 			}
 			{
 				var _7 = camera.rect;
-				_7.height = (float)0.1875f;
+				_7.height = 0.1875f;
 				camera.rect = _7;
 			}
 			{
 				var _8 = camera.rect;
 				var _9 = _8.center;
-				_9.x = (float)0.90625f;
+				_9.x = 0.90625f;
 				_8.center = _9;
 				camera.rect = _8;
 			}
 			{
 				var _10 = camera.rect;
 				var _11 = _10.center;
-				_11.y = (float)0.85f;
+				_11.y = 0.85f;
 				_10.center = _11;
 				camera.rect = _10;
 			}
@@ -97,25 +97,25 @@ public class previewframecamera : MonoBehaviour {
 		if (gameObject.name == "south") {
 			{
 				var _12 = camera.rect;
-				_12.width = (float)0.187f;
+				_12.width = 0.187f;
 				camera.rect = _12;
 			}
 			{
 				var _13 = camera.rect;
-				_13.height = (float)0.187f;
+				_13.height = 0.187f;
 				camera.rect = _13;
 			}
 			{
 				var _14 = camera.rect;
 				var _15 = _14.center;
-				_15.x = (float)0.90625f;
+				_15.x = 0.90625f;
 				_14.center = _15;
 				camera.rect = _14;
 			}
 			{
 				var _16 = camera.rect;
 				var _17 = _16.center;
-				_17.y = (float)0.6f;
+				_17.y = 0.6f;
 				_16.center = _17;
 				camera.rect = _16;
 			}

@@ -30,19 +30,19 @@ public class spot_numlcommon : MonoBehaviour
 		{
 			if (transform.parent.GetChild(i).name.Substring(0, 4) == "spot" && transform.parent.GetChild(i).name.Substring(10, transform.parent.GetChild(i).name.Length - 13) == name.Substring(10, name.Length - 10))
 			{
-				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				aftergameobject = transform.parent.GetChild(i).gameObject;
 				aftergameobject = transform.parent.GetChild(i).gameObject;
 				ishaveobject = true;
 			}
 			if (transform.parent.GetChild(i).name.Substring(0, 4) == "path" && transform.parent.GetChild(i).name.Substring(9, transform.parent.GetChild(i).name.Length - 12) == name.Substring(10, name.Length - 10))
 			{
-				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				aftergameobject = transform.parent.GetChild(i).gameObject;
 				aftergameobject = transform.parent.GetChild(i).gameObject;
 				ishaveobject = true;
 			}
 			if (transform.parent.GetChild(i).name.Substring(0, 4) == "mesh" && transform.parent.GetChild(i).name.Substring(5, transform.parent.GetChild(i).name.Length - 8) == name.Substring(10, name.Length - 10))
 			{
-				aftergameobject = ((Transform)transform.parent.GetChild(i)).gameObject;
+				aftergameobject = transform.parent.GetChild(i).gameObject;
 				ishaveobject = true;
 			}
 		}
@@ -75,7 +75,7 @@ public class spot_numlcommon : MonoBehaviour
 
 	public void spacerepeat()
 	{
-		float sd = Vector3.Distance((Vector3)GameObject.FindGameObjectWithTag("playerspot").transform.position, (Vector3)spotmark.gameObject.transform.position);
+		float sd = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
 		if (!((double)sd >= 0.5))
 		{
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
@@ -147,13 +147,13 @@ public class spot_numlcommon : MonoBehaviour
 
 	public void statesave(float slot)
 	{
-		PlayerPrefs.SetString(slot.ToString() + ((Object)this).name.Substring(10, ((Object)this).name.Length - 10) + "_isunlock", isunlock.ToString());
-		((Transform)transform.FindChild("puzzle")).SendMessage("puzzlesave", (int)slot);
+		PlayerPrefs.SetString(slot.ToString() + this.name.Substring(10, this.name.Length - 10) + "_isunlock", isunlock.ToString());
+		transform.FindChild("puzzle").SendMessage("puzzlesave", (int)slot);
 	}
 
 	public void stateload(float slot)
 	{
-		if (PlayerPrefs.GetString(slot.ToString() + ((Object)this).name.Substring(10, ((Object)this).name.Length - 10) + "_isunlock") == "True")
+		if (PlayerPrefs.GetString(slot.ToString() + this.name.Substring(10, this.name.Length - 10) + "_isunlock") == "True")
 		{
 			successed();
 		}
@@ -161,7 +161,7 @@ public class spot_numlcommon : MonoBehaviour
 		{
 			backrefresh();
 		}
-		((Transform)transform.FindChild("puzzle")).SendMessage("puzzleload", (int)slot);
+		transform.FindChild("puzzle").SendMessage("puzzleload", (int)slot);
 	}
 
 	public void Main()

@@ -25,7 +25,7 @@ public class spot_viewcommon : MonoBehaviour
 	{
 		if (IO)
 		{
-			Debug.Log((object)("view brighting spot said : " + ((Object)gameObject).name));
+			Debug.Log("view brighting spot said : " + gameObject.name);
 			GameObject.FindGameObjectWithTag("ui_hand").SendMessage("localspoting", gameObject);
 		}
 	}
@@ -33,7 +33,7 @@ public class spot_viewcommon : MonoBehaviour
 	public void spacerepeat()
 	{
 		bool flag = true;
-		float sd = Vector3.Distance((Vector3)GameObject.FindGameObjectWithTag("playerspot").transform.position, (Vector3)spotmark.gameObject.transform.position);
+		float sd = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
 		if (!((double)sd >= 0.5))
 		{
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
@@ -43,7 +43,7 @@ public class spot_viewcommon : MonoBehaviour
 				{
 					if (transform.GetChild(i).gameObject.name.Substring(0, 4) == "surp")
 					{
-						((Transform)transform.GetChild(i)).gameObject.SendMessage("near");
+						transform.GetChild(i).gameObject.SendMessage("near");
 					}
 				}
 			}

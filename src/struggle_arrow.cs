@@ -136,11 +136,11 @@ public class struggle_arrow : MonoBehaviour
 		swipepad.SetActive(true);
 		if (PlayerPrefs.GetInt("difficult") == 1)
 		{
-			locallevel = 1f + Mathf.Round(((gamemanager)((Component)transform.parent).GetComponent(typeof(gamemanager))).workprocess / 3f);
+			locallevel = 1f + Mathf.Round(((gamemanager)transform.parent.GetComponent(typeof(gamemanager))).workprocess / 3f);
 		}
 		else
 		{
-			locallevel = 4f + Mathf.Round(((gamemanager)((Component)transform.parent).GetComponent(typeof(gamemanager))).workprocess / 2f);
+			locallevel = 4f + Mathf.Round(((gamemanager)transform.parent.GetComponent(typeof(gamemanager))).workprocess / 2f);
 		}
 		stage.addChild(badclip);
 		visiblenum = 0f;
@@ -150,7 +150,7 @@ public class struggle_arrow : MonoBehaviour
 		hpcircle.y = hh - 140f * per_y;
 		hpcircle.name = "hpcircle";
 		arrowswfinit(hpcircle);
-		myhp = ((gamemanager)((Component)transform.parent).GetComponent(typeof(gamemanager))).myhp;
+		myhp = ((gamemanager)transform.parent.GetComponent(typeof(gamemanager))).myhp;
 		hpinit(myhp);
 		for (int i = 0; i < locallevel; i++)
 		{
@@ -159,11 +159,11 @@ public class struggle_arrow : MonoBehaviour
 		}
 		swipepad.SetActive(true);
 		int numbers = 0;
-		while ((float)numbers < locallevel)
+		while (numbers < locallevel)
 		{
-			boxborn((float)numbers);
+			boxborn(numbers);
 			yield return new WaitForSeconds(1.22f - locallevel * (0.03f + PlayerPrefs.GetInt("difficult") * 0.012f));
-			if (!(((gamemanager)((Component)transform.parent).GetComponent(typeof(gamemanager))).playerstate == "arrow"))
+			if (!(((gamemanager)transform.parent.GetComponent(typeof(gamemanager))).playerstate == "arrow"))
 			{
 				break;
 			}
@@ -206,7 +206,7 @@ public class struggle_arrow : MonoBehaviour
 	{
 		if (myhp < 10f)
 		{
-			((Component)transform.parent).SendMessage("gameover");
+			transform.parent.SendMessage("gameover");
 			for (int i = 0; i < 40; i++)
 			{
 				removeswf(RuntimeServices.op_Addition("orderbox", i.ToString()));
@@ -236,7 +236,7 @@ public class struggle_arrow : MonoBehaviour
 
 	public virtual void swipe(string finger)
 	{
-		if (unvisiblenum < visiblenum && finger == ((object)boxarray[(int)unvisiblenum]).ToString())
+		if (unvisiblenum < visiblenum && finger == boxarray[(int)unvisiblenum].ToString())
 		{
 			clearclip.gotoAndPlay(1);
 			clearclip.x = stage.getChildByName(RuntimeServices.op_Addition("orderbox", unvisiblenum)).x;

@@ -19,8 +19,8 @@ public class strugglefigure : MonoBehaviour
 		animation["struggle_" + damae].wrapMode = WrapMode.Loop;
 		animation["struggle_" + damae].time = 0;
 		animation.CrossFade("struggle_" + damae, 0.5f);
-		transform.position = ((Transform)playerspot.transform.FindChild("playerfigure")).transform.position;
-		transform.rotation = ((Transform)playerspot.transform.FindChild("playerfigure")).transform.rotation;
+		transform.position = playerspot.transform.FindChild("playerfigure").transform.position;
+		transform.rotation = playerspot.transform.FindChild("playerfigure").transform.rotation;
 	}
 
 	public void struggleoff()

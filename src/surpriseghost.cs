@@ -16,7 +16,7 @@ public class surpriseghost : MonoBehaviour
 	{
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			((Transform)transform.GetChild(i)).active = false;
+			transform.GetChild(i).active = false;
 		}
 		animation.Stop();
 	}
@@ -37,7 +37,7 @@ public class surpriseghost : MonoBehaviour
 		}
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			((Transform)transform.GetChild(i)).active = false;
+			transform.GetChild(i).active = false;
 		}
 	}
 
@@ -45,7 +45,7 @@ public class surpriseghost : MonoBehaviour
 	{
 		for (int i = 0; i < transform.childCount; i++)
 		{
-			((Transform)transform.GetChild(i)).active = true;
+			transform.GetChild(i).active = true;
 		}
 		GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("surpgo");
 		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "surp_" + ghostname);
@@ -85,14 +85,14 @@ public class surpriseghost : MonoBehaviour
 
 	public void statesave(float slot)
 	{
-		PlayerPrefs.SetInt(slot.ToString() + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero", zero);
-		Debug.Log((object)"탱탱부랄세이");
+		PlayerPrefs.SetInt(slot.ToString() + this.name.Substring(15, this.name.Length - 15) + "_zero", zero);
+		Debug.Log("탱탱부랄세이");
 	}
 
 	public void stateload(float slot)
 	{
-		Debug.Log((object)("탱탱로드로 드세이____" + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero"));
-		zero = PlayerPrefs.GetInt(slot.ToString() + ((Object)this).name.Substring(15, ((Object)this).name.Length - 15) + "_zero");
+		Debug.Log("탱탱로드로 드세이____" + this.name.Substring(15, this.name.Length - 15) + "_zero");
+		zero = PlayerPrefs.GetInt(slot.ToString() + this.name.Substring(15, this.name.Length - 15) + "_zero");
 	}
 
 	public void Main()

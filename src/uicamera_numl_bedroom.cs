@@ -166,16 +166,16 @@ public class uicamera_numl_bedroom : MonoBehaviour
 	{
 		targetswf.scaleX = per_x;
 		targetswf.scaleY = per_y;
-		((pumpkin.display.DisplayObjectContainer)stage).addChild(targetswf);
+		stage.addChild(targetswf);
 		targetswf.looping = false;
 		targetswf.stop();
 	}
 
 	public virtual void removeswf(string namae)
 	{
-		if (!RuntimeServices.EqualityOperator(((pumpkin.display.DisplayObjectContainer)stage).getChildByName(namae), null))
+		if (!RuntimeServices.EqualityOperator(stage.getChildByName(namae), null))
 		{
-			((pumpkin.display.DisplayObjectContainer)stage).removeChild(((pumpkin.display.DisplayObjectContainer)stage).getChildByName(namae));
+			stage.removeChild(stage.getChildByName(namae));
 		}
 	}
 
@@ -236,7 +236,7 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		puzzleback.scaleX = 4f * per_x;
 		puzzleback.scaleY = 4f * per_y;
 		puzzleback.looping = false;
-		((pumpkin.display.DisplayObjectContainer)stage).addChild(puzzleback);
+		stage.addChild(puzzleback);
 		num0clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "wheel0"));
 		num0clip.x = 622f * per_x;
 		num0clip.y = 652f * per_y;
@@ -259,41 +259,41 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		puzzlemask.scaleX = per_x;
 		puzzlemask.scaleY = per_y;
 		puzzlemask.looping = false;
-		((pumpkin.display.DisplayObjectContainer)stage).addChild(puzzlemask);
+		stage.addChild(puzzlemask);
 		up0btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "upbtn"));
 		up0btn.x = ww / 2f + 185f * per_x;
 		up0btn.y = 220f * per_y;
-		((pumpkin.events.EventDispatcher)up0btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "0"), "btnpress"));
+		up0btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "0"), "btnpress"));
 		up0btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "0"), "btn");
 		puzzleswfinit(up0btn);
 		up1btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "upbtn"));
 		up1btn.x = ww / 2f + 185f * per_x;
 		up1btn.y = 375f * per_y;
-		((pumpkin.events.EventDispatcher)up1btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "1"), "btnpress"));
+		up1btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "1"), "btnpress"));
 		up1btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "1"), "btn");
 		puzzleswfinit(up1btn);
 		up2btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "upbtn"));
 		up2btn.x = ww / 2f + 185f * per_x;
 		up2btn.y = 530f * per_y;
-		((pumpkin.events.EventDispatcher)up2btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "2"), "btnpress"));
+		up2btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "2"), "btnpress"));
 		up2btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("up", "2"), "btn");
 		puzzleswfinit(up2btn);
 		down0btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "downbtn"));
 		down0btn.x = ww / 2f + -220f * per_x;
 		down0btn.y = 220f * per_y;
-		((pumpkin.events.EventDispatcher)down0btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "0"), "btnpress"));
+		down0btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "0"), "btnpress"));
 		down0btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "0"), "btn");
 		puzzleswfinit(down0btn);
 		down1btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "downbtn"));
 		down1btn.x = ww / 2f + -220f * per_x;
 		down1btn.y = 375f * per_y;
-		((pumpkin.events.EventDispatcher)down1btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "1"), "btnpress"));
+		down1btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "1"), "btnpress"));
 		down1btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "1"), "btn");
 		puzzleswfinit(down1btn);
 		down2btn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "downbtn"));
 		down2btn.x = ww / 2f + -220f * per_x;
 		down2btn.y = 530f * per_y;
-		((pumpkin.events.EventDispatcher)down2btn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "2"), "btnpress"));
+		down2btn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "2"), "btnpress"));
 		down2btn.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("down", "2"), "btn");
 		puzzleswfinit(down2btn);
 		num0clip.gotoAndStop(localword[0]);
@@ -314,13 +314,13 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		returnbtn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "returnbtn"));
 		returnbtn.x = 140f * per_x;
 		returnbtn.y = hh - 140f * per_y;
-		((pumpkin.events.EventDispatcher)returnbtn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_UP, gameObject, "returnbtnpress");
+		returnbtn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_UP, gameObject, "returnbtnpress");
 		returnbtn.name = "returnbtn";
 		puzzleswfinit(returnbtn);
 		unpackbtn = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "unpackbtn"));
 		unpackbtn.x = ww - 140f * per_x;
 		unpackbtn.y = hh - 140f * per_y;
-		((pumpkin.events.EventDispatcher)unpackbtn).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "unpackbtnpress");
+		unpackbtn.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "unpackbtnpress");
 		unpackbtn.name = "unpackbtn";
 		puzzleswfinit(unpackbtn);
 		unpackbtngr = new pumpkin.display.MovieClip(RuntimeServices.op_Addition("Flashs/numlcommon.swf:", "unpackbtngreen"));
@@ -501,15 +501,15 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		hintclip.scaleX = per_x * 2f;
 		hintclip.scaleY = per_y * 2.2f;
 		hintclip.name = "hintclip";
-		((pumpkin.events.EventDispatcher)hintclip).addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "hintpress");
+		hintclip.addGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "hintpress");
 		hintclip.alpha = 3f;
-		((pumpkin.display.DisplayObjectContainer)stage).addChild(hintclip);
+		stage.addChild(hintclip);
 	}
 
 	public virtual void hintpress()
 	{
-		((pumpkin.events.EventDispatcher)hintclip).removeGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "hintpress");
-		((pumpkin.events.EventDispatcher)hintclip).addEventListener(pumpkin.events.CEvent.ENTER_FRAME, e => hintdelete());
+		hintclip.removeGameObjectEventListener(pumpkin.events.MouseEvent.MOUSE_DOWN, gameObject, "hintpress");
+		hintclip.addEventListener(pumpkin.events.CEvent.ENTER_FRAME, e => hintdelete());
 		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "click_back");
 	}
 
@@ -539,7 +539,7 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		successclip.x = ww / 2f;
 		successclip.y = hh / 2f;
 		successclip.name = "successclip";
-		((pumpkin.events.EventDispatcher)successclip).addEventListener(pumpkin.events.CEvent.ENTER_FRAME, e => successdelete());
+		successclip.addEventListener(pumpkin.events.CEvent.ENTER_FRAME, e => successdelete());
 		puzzleswfinit(successclip);
 		successclip.gotoAndPlay(1);
 	}

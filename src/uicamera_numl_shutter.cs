@@ -19,8 +19,8 @@ public class uicamera_numl_shutter : MonoBehaviour
 
 	public virtual void puzzlesave(int slot)
 	{
-		PlayerPrefs.SetString(slot.ToString() + "slotpass_1", ((object)password[0]).ToString() + ((object)password[1]).ToString() + ((object)password[2]).ToString());
-		PlayerPrefs.SetString(slot.ToString() + "slotlocal_1", ((object)localword[0]).ToString() + ((object)localword[1]).ToString() + ((object)localword[2]).ToString());
+		PlayerPrefs.SetString(slot.ToString() + "slotpass_1", password[0].ToString() + password[1].ToString() + password[2].ToString());
+		PlayerPrefs.SetString(slot.ToString() + "slotlocal_1", localword[0].ToString() + localword[1].ToString() + localword[2].ToString());
 		PlayerPrefs.SetString(slot.ToString() + "slotlaan_1", aanstring);
 		PlayerPrefs.SetString(slot.ToString() + "slotlban_1", banstring);
 	}
@@ -38,16 +38,16 @@ public class uicamera_numl_shutter : MonoBehaviour
 	{
 		targetswf.scaleX = per_x;
 		targetswf.scaleY = per_y;
-		((DisplayObjectContainer)stage).addChild((DisplayObject)targetswf);
-		((MovieClipPlayer)targetswf).looping = false;
+		stage.addChild(targetswf);
+		targetswf.looping = false;
 		targetswf.stop();
 	}
 
 	public virtual void removeswf(string namae)
 	{
-		if (((DisplayObjectContainer)stage).getChildByName(namae) != null)
+		if (stage.getChildByName(namae) != null)
 		{
-			((DisplayObjectContainer)stage).removeChild(((DisplayObjectContainer)stage).getChildByName(namae));
+			stage.removeChild(stage.getChildByName(namae));
 		}
 	}
 
@@ -70,10 +70,10 @@ public class uicamera_numl_shutter : MonoBehaviour
 			ban = UnityEngine.Random.Range(10, 40) * 10;
 		}
 		can = aan - ban;
-		aanstring = ((object)aan).ToString();
-		banstring = ((object)ban).ToString();
-		canstring = ((object)can).ToString();
-		localstring = ((object)UnityEngine.Random.Range(111, 999)).ToString();
+		aanstring = aan.ToString();
+		banstring = ban.ToString();
+		canstring = can.ToString();
+		localstring = UnityEngine.Random.Range(111, 999).ToString();
 		hintinit();
 	}
 
@@ -111,8 +111,8 @@ public class uicamera_numl_shutter : MonoBehaviour
 		puzzleback.name = "puzzleback";
 		puzzleback.scaleX = 2 * per_x;
 		puzzleback.scaleY = 2 * per_y;
-		((MovieClipPlayer)puzzleback).looping = false;
-		((DisplayObjectContainer)stage).addChild((DisplayObject)puzzleback);
+		puzzleback.looping = false;
+		stage.addChild(puzzleback);
 
 		
 		num0clip = new MovieClip("Flashs/numl_" + text + ".swf:" + "numberclip");
@@ -209,7 +209,7 @@ public class uicamera_numl_shutter : MonoBehaviour
 		unpackbtngr.y = hh - 140 * per_y;
 		unpackbtngr.name = "unpackbtngr";
 		puzzleswfinit(unpackbtngr);
-		unpackbtngr.gotoAndStop(((MovieClipPlayer)unpackbtngr).totalFrames);
+		unpackbtngr.gotoAndStop(unpackbtngr.totalFrames);
 	}
 
 	public virtual void puzzleremove()
@@ -341,7 +341,7 @@ public class uicamera_numl_shutter : MonoBehaviour
 	public virtual void returnbtnpress()
 	{
 		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "click_back");
-		GameObject.FindGameObjectWithTag("gamemanager").SendMessage("puzzleclose", ((Component)transform.parent).gameObject);
+		GameObject.FindGameObjectWithTag("gamemanager").SendMessage("puzzleclose", transform.parent.gameObject);
 	}
 
 	public virtual void unpackbtnpress()
@@ -375,7 +375,7 @@ public class uicamera_numl_shutter : MonoBehaviour
 		hintclip.name = "hintclip";
 		hintclip.addGameObjectEventListener(MouseEvent.MOUSE_DOWN, gameObject, "hintpress");
 		hintclip.alpha = 3f;
-		((DisplayObjectContainer)stage).addChild((DisplayObject)hintclip);
+		stage.addChild(hintclip);
 	}
 
 	public virtual void hintpress()
@@ -404,8 +404,8 @@ public class uicamera_numl_shutter : MonoBehaviour
 		}
 		removeswf("unpackbtn");
 		removeswf("returnbtn");
-		((Component)transform.parent).gameObject.SendMessage("unlocksuccess");
-		unpackbtngr.gotoAndStop(((MovieClipPlayer)unpackbtngr).totalFrames);
+		transform.parent.gameObject.SendMessage("unlocksuccess");
+		unpackbtngr.gotoAndStop(unpackbtngr.totalFrames);
 		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "good_numl");
 		successclip = new MovieClip("Flashs/numlcommon.swf:" + "successclip");
 		successclip.x = ww / 2;
@@ -418,7 +418,7 @@ public class uicamera_numl_shutter : MonoBehaviour
 
 	public virtual void successdelete()
 	{
-		if (((MovieClipPlayer)successclip).currentFrame >= ((MovieClipPlayer)successclip).totalFrames - 2)
+		if (successclip.currentFrame >= successclip.totalFrames - 2)
 		{
 			removeswf("successclip");
 			returnbtnpress();

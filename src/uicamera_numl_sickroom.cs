@@ -65,8 +65,8 @@ public class uicamera_numl_sickroom : MonoBehaviour
 		stage = this.GetComponent<MovieClipOverlayCameraBehaviour>().stage;
 		ww = UnityEngine.Screen.width;
 		hh = UnityEngine.Screen.height;
-		per_x = ((float)ww) / 1280;
-		per_y = ((float)hh) / 800;
+		per_x = ww / 1280;
+		per_y = hh / 800;
 	}
 
 	public virtual void puzzlesave(int slot)

@@ -90,7 +90,7 @@ public class uicamera_numl_temproom : MonoBehaviour {
 		targetswf.scaleX = per_x;
 		targetswf.scaleY = per_y;
 		stage.addChild(targetswf);
-		((MovieClipPlayer)targetswf).looping = false;
+		targetswf.looping = false;
 		targetswf.stop();
 	
 	}
@@ -159,7 +159,7 @@ public class uicamera_numl_temproom : MonoBehaviour {
 		puzzleback.name = "puzzleback";
 		puzzleback.scaleX= 2*per_x;
 		puzzleback.scaleY =2*per_y;
-		((MovieClipPlayer)puzzleback).looping = false;
+		puzzleback.looping = false;
 		stage.addChild(puzzleback);
 
 		
@@ -279,7 +279,7 @@ public class uicamera_numl_temproom : MonoBehaviour {
 		unpackbtngr.name = "unpackbtngr";
 		
 		puzzleswfinit(unpackbtngr);
-		unpackbtngr.gotoAndStop(((MovieClipPlayer)unpackbtngr).totalFrames);
+		unpackbtngr.gotoAndStop(unpackbtngr.totalFrames);
 
 	}
 	
@@ -480,7 +480,7 @@ public class uicamera_numl_temproom : MonoBehaviour {
 		removeswf("returnbtn");
 		
 		this.gameObject.transform.parent.gameObject.SendMessage("unlocksuccess");
-		unpackbtngr.gotoAndStop(((MovieClipPlayer)unpackbtngr).totalFrames);
+		unpackbtngr.gotoAndStop(unpackbtngr.totalFrames);
 		GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "good_numl");
 
 		successclip =  new MovieClip("Flashs/numlcommon.swf:"+"successclip");		
@@ -493,7 +493,7 @@ public class uicamera_numl_temproom : MonoBehaviour {
 	}
 	
 	public virtual void successdelete () {
-		if(((MovieClipPlayer)successclip).currentFrame >= ((MovieClipPlayer)successclip).totalFrames-2){
+		if(successclip.currentFrame >= successclip.totalFrames-2){
 			removeswf("successclip");
 			returnbtnpress ();
 

@@ -52,7 +52,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
     public virtual void Start()
     {
         this.viewcamera = UnityEngine.GameObject.FindGameObjectWithTag("viewcamera");
-        this.screencamera = ((UnityEngine.GameObject)(this.transform.parent.transform.FindChild("ui_screen").gameObject));
+        this.screencamera = this.transform.parent.transform.FindChild("ui_screen").gameObject;
         this.stage = ((MovieClipOverlayCameraBehaviour)(this.GetComponent(typeof(MovieClipOverlayCameraBehaviour)))).stage;
         this.ww = UnityEngine.Screen.width;
         this.hh = UnityEngine.Screen.height;
@@ -126,8 +126,8 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
         targetswf.scaleY = this.per_y * 2;
         targetswf.x = this.ww / 2;
         targetswf.y = this.hh / 2;
-        ((pumpkin.swf.MovieClipPlayer)(targetswf)).looping = false;
-        ((pumpkin.display.Sprite)(targetswf)).buttonMode = false;
+        targetswf.looping = false;
+        targetswf.buttonMode = false;
         this.stage.addChild(targetswf);
     }
     public virtual void saveswfinit(pumpkin.display.MovieClip targetswf)
@@ -137,7 +137,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
         targetswf.x = targetswf.x * this.per_x;
         targetswf.y = targetswf.y * this.per_y;
         this.stage.addChild(targetswf);
-        ((pumpkin.swf.MovieClipPlayer)(targetswf)).looping = false;
+        targetswf.looping = false;
         if ("text" == targetswf.name.Substring(0, 4) || "text" == targetswf.name.Substring(targetswf.name.Length - 4, 4))
         {
             targetswf.gotoAndStop(UnityEngine.PlayerPrefs.GetInt("langnumber"));
@@ -148,7 +148,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
         targetswf.scaleX = this.per_x;
         targetswf.scaleY = this.per_y;
         this.stage.addChild(targetswf);
-        ((pumpkin.swf.MovieClipPlayer)(targetswf)).looping = false;
+        targetswf.looping = false;
         if ("text" == targetswf.name.Substring(0, 4) || "text" == targetswf.name.Substring(targetswf.name.Length - 4, 4))
         {
             targetswf.gotoAndStop(UnityEngine.PlayerPrefs.GetInt("langnumber"));
@@ -476,18 +476,18 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
     {
         this.viewcamera.SendMessage("oneshotsound", "click_saveok");
         this.savecount++;
-        this.saveitems = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("geti")));
-        for (int i = 0; i < ((int)this.saveitems.Length); i++)
+        this.saveitems = UnityEngine.GameObject.FindGameObjectsWithTag("geti");
+        for (int i = 0; i < this.saveitems.Length; i++)
         {
             this.saveitems[i].SendMessage("statesave", slot);
         }
-        this.saveblocs = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("bloc")));
-        for (int j = 0; j < ((int)this.saveblocs.Length); j++)
+        this.saveblocs = UnityEngine.GameObject.FindGameObjectsWithTag("bloc");
+        for (int j = 0; j < this.saveblocs.Length; j++)
         {
             this.saveblocs[j].SendMessage("statesave", slot);
         }
-        this.savenumls = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("numl")));
-        for (int k = 0; k < ((int)this.savenumls.Length); k++)
+        this.savenumls = UnityEngine.GameObject.FindGameObjectsWithTag("numl");
+        for (int k = 0; k < this.savenumls.Length; k++)
         {
             this.savenumls[k].SendMessage("statesave", slot);
         }
@@ -504,18 +504,18 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
     {
         if (UnityEngine.PlayerPrefs.GetInt(slot + "_savecount") != 0 && !(null == UnityEngine.PlayerPrefs.GetInt(slot + "_savecount")))
         {
-            this.saveitems = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("geti")));
-            for (int i = 0; i < ((int)this.saveitems.Length); i++)
+            this.saveitems = UnityEngine.GameObject.FindGameObjectsWithTag("geti");
+            for (int i = 0; i < this.saveitems.Length; i++)
             {
                 this.saveitems[i].SendMessage("stateload", slot);
             }
-            this.saveblocs = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("bloc")));
-            for (int j = 0; j < ((int)this.saveblocs.Length); j++)
+            this.saveblocs = UnityEngine.GameObject.FindGameObjectsWithTag("bloc");
+            for (int j = 0; j < this.saveblocs.Length; j++)
             {
                 this.saveblocs[j].SendMessage("stateload", slot);
             }
-            this.savenumls = ((UnityEngine.GameObject[])(UnityEngine.GameObject.FindGameObjectsWithTag("numl")));
-            for (int k = 0; k < ((int)this.savenumls.Length); k++)
+            this.savenumls = UnityEngine.GameObject.FindGameObjectsWithTag("numl");
+            for (int k = 0; k < this.savenumls.Length; k++)
             {
                 this.savenumls[k].SendMessage("stateload", slot);
             }

@@ -4,9 +4,9 @@ public partial class viewcameraact
 {
 	public void Awake()
 	{
-		indoorcam = ((Transform)transform.parent.FindChild("indoorcam")).gameObject;
-		outdoorcam = ((Transform)transform.parent.FindChild("outdoorcam")).gameObject;
-		getitemcam = ((Transform)transform.parent.FindChild("getitemcam")).gameObject;
+		indoorcam = transform.parent.FindChild("indoorcam").gameObject;
+		outdoorcam = transform.parent.FindChild("outdoorcam").gameObject;
+		getitemcam = transform.parent.FindChild("getitemcam").gameObject;
 		movaudio = loopaudio("mov");
 		blocaudio = loopaudio("bloc");
 		tryaudio = loopaudio("try");

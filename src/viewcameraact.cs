@@ -59,9 +59,9 @@ public partial class viewcameraact : MonoBehaviour
 		{
 			cameraPos = targetcamera.transform.position;
 			cameraAngles = (Vector4)targetcamera.transform.eulerAngles;
-			transform.position = Vector3.Lerp((Vector3)transform.position, (Vector3)cameraPos, speed * Time.deltaTime);
+			transform.position = Vector3.Lerp(transform.position, cameraPos, speed * Time.deltaTime);
 			Quaternion internalRotation = Quaternion.Euler((Vector3)cameraAngles);
-			transform.rotation = Quaternion.Slerp((Quaternion)transform.rotation, (Quaternion)internalRotation, speed * Time.deltaTime);
+			transform.rotation = Quaternion.Slerp(transform.rotation, internalRotation, speed * Time.deltaTime);
 		}
 		if (!(shake_intensity <= 0))
 		{
@@ -102,13 +102,13 @@ public partial class viewcameraact : MonoBehaviour
 	{
 		randoma = Random.Range(1, 6);
 		shocksoundclip = (AudioClip)Resources.Load("sound/shock" + randoma, typeof(AudioClip));
-		AudioSource.PlayClipAtPoint(shocksoundclip, (Vector3)transform.position, 1);
+		AudioSource.PlayClipAtPoint(shocksoundclip, transform.position, 1);
 	}
 
 	public void oneshotsound(string namae)
 	{
 		oneshotsoundclip = (AudioClip)Resources.Load("sound/" + namae);
-		AudioSource.PlayClipAtPoint(oneshotsoundclip, (Vector3)transform.position, 1);
+		AudioSource.PlayClipAtPoint(oneshotsoundclip, transform.position, 1);
 	}
 
 	public void shake(float lev)
@@ -148,21 +148,21 @@ public partial class viewcameraact : MonoBehaviour
 
 	public void trystartassent(GameObject trytarget)
 	{
-		if (((Object)trytarget).name.Substring(5, 4) == "view" || ((Object)trytarget).name.Substring(5, 4) == "bloc" || ((Object)trytarget).name.Substring(5, 4) == "numl")
+		if (trytarget.name.Substring(5, 4) == "view" || trytarget.name.Substring(5, 4) == "bloc" || trytarget.name.Substring(5, 4) == "numl")
 		{
-			targetcamera = ((Transform)trytarget.transform.FindChild("_spotview")).gameObject;
+			targetcamera = trytarget.transform.FindChild("_spotview").gameObject;
 			StartCoroutine_Auto(audiofade(blocaudio, 1));
 			speedchange(1f);
 		}
-		if (((Object)trytarget).name.Substring(5, 4) == "geti")
+		if (trytarget.name.Substring(5, 4) == "geti")
 		{
 			targetcamera = getitemcam;
 			StartCoroutine_Auto(audiofade(tryaudio, 1));
 			speedchange(1.7f);
 		}
-		if (((Object)trytarget).name.Substring(5, 4) == "usei")
+		if (trytarget.name.Substring(5, 4) == "usei")
 		{
-			targetcamera = ((Transform)trytarget.transform.FindChild("_spotview")).gameObject;
+			targetcamera = trytarget.transform.FindChild("_spotview").gameObject;
 			StartCoroutine_Auto(audiofade(tryaudio, 1));
 			speedchange(0.7f);
 		}
@@ -177,7 +177,7 @@ public partial class viewcameraact : MonoBehaviour
 
 	public IEnumerator movestartassent(GameObject targetpath)
 	{
-		targetcamera = ((Transform)targetpath.transform.FindChild("_pathview")).gameObject;
+		targetcamera = targetpath.transform.FindChild("_pathview").gameObject;
 		StartCoroutine_Auto(audiofade(movaudio, 1));
 		speedchange(2.5f);
 		int a = 0;
@@ -230,7 +230,7 @@ public partial class viewcameraact : MonoBehaviour
 
 	public void distancechange()
 	{
-		if (((Object)((v)((Transform)transform.parent).gameObject.GetComponent(typeof(v))).localroad).name == "road__land")
+		if (((v)transform.parent.gameObject.GetComponent(typeof(v))).localroad.name == "road__land")
 		{
 			indoorbool(false);
 		}
@@ -251,7 +251,7 @@ public partial class viewcameraact : MonoBehaviour
 	public void appearon(Transform target)
 	{
 		shocksound();
-		transform.LookAt((Vector3)target.position);
+		transform.LookAt(target.position);
 	}
 
 	public IEnumerator transon(Transform target)
@@ -259,8 +259,8 @@ public partial class viewcameraact : MonoBehaviour
 		int a = 0;
 		while (a < 20)
 		{
-			transform.position = ((Transform)target.transform.FindChild("cam")).transform.position;
-			transform.LookAt((Vector3)((Transform)target.transform.FindChild("semihair001")).transform.position);
+			transform.position = target.transform.FindChild("cam").transform.position;
+			transform.LookAt(target.transform.FindChild("semihair001").transform.position);
 			yield return null;
 			a++;
 		}
