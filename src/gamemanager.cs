@@ -46,8 +46,6 @@ public class gamemanager : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start ()
 	{
-        bool global_true = true;
-
         myhp = 33;
         jackmax = 1000;
         workprocess = 0;
@@ -67,8 +65,8 @@ public class gamemanager : MonoBehaviour
 
         playerspot = GameObject.FindGameObjectWithTag("playerspot").transform.gameObject;
 
-        if(PlayerPrefs.HasKey("currentcostume")==global_true)figureset(PlayerPrefs.GetInt("currentcostume"));else figureset(1);
-        if(PlayerPrefs.HasKey("clearnumber")!=global_true)PlayerPrefs.SetInt("clearnumber",0);
+        if(PlayerPrefs.HasKey("currentcostume"))figureset(PlayerPrefs.GetInt("currentcostume"));else figureset(1);
+        if(!PlayerPrefs.HasKey("clearnumber"))PlayerPrefs.SetInt("clearnumber",0);
 
 
 		viewcamera = GameObject.FindGameObjectWithTag("viewcamera");
@@ -155,8 +153,6 @@ public class gamemanager : MonoBehaviour
 
 	public virtual void trystoprequest()
     {
-        bool global_true = true;
-
         hands = GameObject.FindGameObjectsWithTag("jacks");
 
         for (int i = 0; i < hands.Length; i++) hands[i].SendMessage("terminate");
@@ -170,7 +166,7 @@ public class gamemanager : MonoBehaviour
 
             ui_save.camera.enabled = true;
 
-            if(jackbool == global_true && progress > 5) 
+            if(jackbool && progress > 5) 
             {
                 playerfigure.SendMessage("jackevade");
             }
@@ -198,7 +194,6 @@ public class gamemanager : MonoBehaviour
     public virtual void successstoprequest()
     {
 
-        bool global_true = true;
 
         hands = GameObject.FindGameObjectsWithTag("jacks");
 
@@ -213,7 +208,7 @@ public class gamemanager : MonoBehaviour
 
             ui_save.camera.enabled = true;
 
-            if(jackbool == global_true && progress > 5) 
+            if(jackbool && progress > 5) 
             {
                 playerfigure.SendMessage("jackevade");
             }
@@ -341,12 +336,10 @@ public class gamemanager : MonoBehaviour
     
     public virtual void movestoprequest()
     {
-        bool global_true = true;
-        
         playerstate = "freeact";
 		trybool = false;
         flashshow();
-        if(jackbool == global_true && progress > 5) playerfigure.SendMessage("jackevade");
+        if(jackbool && progress > 5) playerfigure.SendMessage("jackevade");
         else playerfigure.SendMessage("movestopassent");
 		viewcamera.SendMessage("movestopassent");
 
@@ -577,13 +570,11 @@ public class gamemanager : MonoBehaviour
     
 	public virtual void escapepress()
     {
-        bool global_true = true;
-
         if(playerstate == "freeact")
         {
             playerstate = "save";
 
-            if(ui_save.camera.enabled == global_true)
+            if(ui_save.camera.enabled)
             {
                 ui_save.SendMessage("allmenuremove");
                 flashshow();
@@ -799,7 +790,6 @@ public class gamemanager : MonoBehaviour
 
     public virtual void flashhide()
     {
-        bool global_true = true;
         ui_item.camera.enabled = false;
         ui_item.GetComponent<uicamera_item>().enabled = false;
         ui_item.GetComponent<MovieClipOverlayCameraBehaviour>().enabled = false;
@@ -819,7 +809,7 @@ public class gamemanager : MonoBehaviour
 
         if(playerstate == "arrow"||playerstate =="repeat")ui_smi.camera.enabled = false;
 
-        if(joystick.activeSelf == global_true)
+        if(joystick.activeSelf)
         {
             joystick.SendMessage("OnDisable");
             joystick.SetActive(false);

@@ -29,28 +29,28 @@ public class previewframecamera : MonoBehaviour {
 		per_y = (hh / 800);
 		
 		{
-			var _0 = camera.rect;
-			_0.width = 1;
-			camera.rect = _0;
+			var rect = camera.rect;
+			rect.width = 1;
+			camera.rect = rect;
 		}
 		{
-			var _1 = camera.rect;
-			_1.height = 1;
-			camera.rect = _1;
+			var rect = camera.rect;
+			rect.height = 1;
+			camera.rect = rect;
 		}
 		{
-			var _2 = camera.rect;
-			var _3 = _2.center;
-			_3.x = 0.5f;
-			_2.center = _3;
-			camera.rect = _2;
+			var rect = camera.rect;
+			var center = rect.center;
+			center.x = 0.5f;
+			rect.center = center;
+			camera.rect = rect;
 		}
 		{
-			var _4 = camera.rect;
-			var _5 = _4.center;
-			_5.y = 0.5f;
-			_4.center = _5;
-			camera.rect = _4;
+			var rect = camera.rect;
+			var center = rect.center;
+			center.y = 0.5f;
+			rect.center = center;
+			camera.rect = rect;
 		}
 		
 		detailnow = true;
@@ -69,55 +69,55 @@ public class previewframecamera : MonoBehaviour {
 		
 		if (gameObject.name == "north") {
 			{
-				var _6 = camera.rect;
-				_6.width = 0.1875f;
-				camera.rect = _6;
+				var rect = camera.rect;
+				rect.width = 0.1875f;
+				camera.rect = rect;
 			}
 			{
-				var _7 = camera.rect;
-				_7.height = 0.1875f;
-				camera.rect = _7;
+				var rect = camera.rect;
+				rect.height = 0.1875f;
+				camera.rect = rect;
 			}
 			{
-				var _8 = camera.rect;
-				var _9 = _8.center;
-				_9.x = 0.90625f;
-				_8.center = _9;
-				camera.rect = _8;
+				var rect = camera.rect;
+				var center = rect.center;
+				center.x = 0.90625f;
+				rect.center = center;
+				camera.rect = rect;
 			}
 			{
-				var _10 = camera.rect;
-				var _11 = _10.center;
-				_11.y = 0.85f;
-				_10.center = _11;
-				camera.rect = _10;
+				var rect = camera.rect;
+				var center = rect.center;
+				center.y = 0.85f;
+				rect.center = center;
+				camera.rect = rect;
 			}
 		}
 		
 		if (gameObject.name == "south") {
 			{
-				var _12 = camera.rect;
-				_12.width = 0.187f;
-				camera.rect = _12;
+				var rect = camera.rect;
+				rect.width = 0.187f;
+				camera.rect = rect;
 			}
 			{
-				var _13 = camera.rect;
-				_13.height = 0.187f;
-				camera.rect = _13;
+				var rect = camera.rect;
+				rect.height = 0.187f;
+				camera.rect = rect;
 			}
 			{
-				var _14 = camera.rect;
-				var _15 = _14.center;
-				_15.x = 0.90625f;
-				_14.center = _15;
-				camera.rect = _14;
+				var rect = camera.rect;
+				var center = rect.center;
+				center.x = 0.90625f;
+				rect.center = center;
+				camera.rect = rect;
 			}
 			{
-				var _16 = camera.rect;
-				var _17 = _16.center;
-				_17.y = 0.6f;
-				_16.center = _17;
-				camera.rect = _16;
+				var rect = camera.rect;
+				var center = rect.center;
+				center.y = 0.6f;
+				rect.center = center;
+				camera.rect = rect;
 			}
 		}
 		
@@ -131,9 +131,9 @@ public class previewframecamera : MonoBehaviour {
 	public virtual void Update () {
 		if ((transform.childCount != 0 && detailnow == true)) {
 			{
-				var _18 = transform.GetChild(0).gameObject.transform.eulerAngles;
-				_18.y = transform.GetChild(0).gameObject.transform.eulerAngles.y + 0.5f;
-				transform.GetChild(0).gameObject.transform.eulerAngles = _18;
+				var angles = transform.GetChild(0).gameObject.transform.eulerAngles;
+				angles.y = transform.GetChild(0).gameObject.transform.eulerAngles.y + 0.5f;
+				transform.GetChild(0).gameObject.transform.eulerAngles = angles;
 			}
 		}
 	}

@@ -15,31 +15,31 @@ public class previewitemcamera : MonoBehaviour {
 		per_y = (hh / 800);
 		
 		{
-			var _0 = camera.rect;
-			_0.y = 0.218f;
-			camera.rect = _0;
+			var rect = camera.rect;
+			rect.y = 0.218f;
+			camera.rect = rect;
 		}
 		{
-			var _1 = camera.rect;
-			_1.width = 0.22f;
-			camera.rect = _1;
+			var rect = camera.rect;
+			rect.width = 0.22f;
+			camera.rect = rect;
 		}
 		{
-			var _2 = camera.rect;
-			_2.height = 0.22f;
-			camera.rect = _2;
+			var rect = camera.rect;
+			rect.height = 0.22f;
+			camera.rect = rect;
 		}
 		{
-			var _3 = camera.rect;
-			var _4 = _3.center;
-			_4.x = 0.891f;
-			_3.center = _4;
-			camera.rect = _3;
+			var rect = camera.rect;
+			var center = rect.center;
+			center.x = 0.891f;
+			rect.center = center;
+			camera.rect = rect;
 		}
 		{
-			var _5 = camera.rect;
-			_5.y = 0.0545f;
-			camera.rect = _5;
+			var rect = camera.rect;
+			rect.y = 0.0545f;
+			camera.rect = rect;
 		}
 	}
 	
@@ -51,28 +51,28 @@ public class previewitemcamera : MonoBehaviour {
 		per_y = (hh / 800);
 		
 		{
-			var _6 = camera.rect;
-			_6.width = 1;
-			camera.rect = _6;
+			var rect = camera.rect;
+			rect.width = 1;
+			camera.rect = rect;
 		}
 		{
-			var _7 = camera.rect;
-			_7.height = 1;
-			camera.rect = _7;
+			var rect = camera.rect;
+			rect.height = 1;
+			camera.rect = rect;
 		}
 		{
-			var _8 = camera.rect;
-			var _9 = _8.center;
-			_9.x = 0.5f;
-			_8.center = _9;
-			camera.rect = _8;
+			var rect = camera.rect;
+			var center = rect.center;
+			center.x = 0.5f;
+			rect.center = center;
+			camera.rect = rect;
 		}
 		{
-			var _10 = camera.rect;
-			var _11 = _10.center;
-			_11.y = 0.5f;
-			_10.center = _11;
-			camera.rect = _10;
+			var rect = camera.rect;
+			var center = rect.center;
+			center.y = 0.5f;
+			rect.center = center;
+			camera.rect = rect;
 		}
 	}
 	

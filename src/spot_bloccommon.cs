@@ -32,7 +32,6 @@ public class spot_bloccommon : MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator Start()
 	{
-		bool kr = true;
 		{
 			int i = 0;
 			for ( i = 0; i < transform.childCount; i++)
@@ -89,7 +88,7 @@ public class spot_bloccommon : MonoBehaviour
 		}
 		yield return null;
 		animation.Stop();
-		if (havebiped == kr)
+		if (havebiped)
 		{
 			head = transform.FindChild("Bip001").FindChild("Bip001 Pelvis").FindChild("Bip001 Spine").FindChild("Bip001 Spine1").FindChild("Bip001 Spine2").FindChild("Bip001 Neck").FindChild("Bip001 Neck1").FindChild("Bip001 Head");
 			head.gameObject.SetActive(false);
@@ -136,12 +135,12 @@ public class spot_bloccommon : MonoBehaviour
 				usingitem.renderer.enabled = false;
 			}
 			oposition = transform.position;
-			if (isgiveitem == kr)
+			if (isgiveitem)
 			{
 				hideposition = oposition;
 				isgiveitem = true;
 			}
-			if (ishaveobject == kr)
+			if (ishaveobject)
 			{
 				hideposition = oposition;
 				hideposition.y -= 2;
@@ -162,13 +161,12 @@ public class spot_bloccommon : MonoBehaviour
 	
 	public virtual void spacerepeat()
 	{
-		bool iy = true;
 		float distance = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
 		if (distance < 0.5f)
 		{
 			blocjudge();
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
-			if (havesurp == iy)
+			if (havesurp)
 			{
 				int i = 0;
 				for ( i = 0; i < transform.childCount; i++)
@@ -232,33 +230,30 @@ public class spot_bloccommon : MonoBehaviour
 	
 	public virtual void useisuccess()
 	{
-		bool uga = true;
 		useistop();
 		isunlock = true;
-		if (ishaveobject == uga)
+		if (ishaveobject)
 		{
 			transform.position = hideposition;
 			aftergameobject.transform.position = cposition;
 		}
-		if (isgiveitem == uga)
+		if (isgiveitem)
 		{
 			comingitem.transform.parent = transform.parent;
 			comingitem.transform.position = spotposition;
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("getitemadd", comingitem);
 			spotmark.transform.position = spotposition;
-			float es = spotposition.y - 2;
-			Vector3 esl = spotmark.transform.position;
-			float esu;
-			esl.y = esu = es;
-			Vector3 esz;
-			spotmark.transform.position = esz = esl;
+			float lowery = spotposition.y - 2;
+			Vector3 markposition = spotmark.transform.position;
+			markposition.y = lowery;
+			spotmark.transform.position = markposition;
 			GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "useiitemdrop");
 		}
 		else
 		{
 			GameObject.FindGameObjectWithTag("viewcamera").SendMessage("oneshotsound", "useibeat");
 		}
-		if (isremoveitem == uga)
+		if (isremoveitem)
 		{
 			GameObject.FindGameObjectWithTag("ui_item").SendMessage("useiremove", "spot_geti_" + keyitemname);
 		}
@@ -266,37 +261,33 @@ public class spot_bloccommon : MonoBehaviour
 	
 	public virtual void successed()
 	{
-		bool eky = true;
-		if (ishaveobject == eky)
+		if (ishaveobject)
 		{
 			transform.position = hideposition;
 			aftergameobject.transform.position = cposition;
 		}
-		if (isgiveitem == eky)
+		if (isgiveitem)
 		{
 			spotmark.transform.position = spotposition;
-			float ent = spotposition.y - 2;
-			Vector3 eny = spotmark.transform.position;
-			float enz;
-			eny.y = enz = ent;
-			Vector3 enaa;
-			spotmark.transform.position = enaa = eny;
+			float lowery = spotposition.y - 2;
+			Vector3 markposition = spotmark.transform.position;
+			markposition.y = lowery;
+			spotmark.transform.position = markposition;
 		}
 		isunlock = true;
 	}
 	
 	public virtual void backrefresh()
 	{
-		bool enm = true;
-		if (isunlock == enm)
+		if (isunlock)
 		{
 			isunlock = false;
-			if (ishaveobject == enm)
+			if (ishaveobject)
 			{
 				aftergameobject.transform.position = hideposition;
 				transform.position = oposition;
 			}
-			if (isgiveitem == enm)
+			if (isgiveitem)
 			{
 				spotmark.transform.position = spotposition;
 			}

@@ -71,54 +71,28 @@ public class spot_geticommon : MonoBehaviour
 	
 	public virtual void previews()
 	{
-		float ec = previewscale / 100;
-		Vector3 ed = transform.localScale;
-		float ee;
-		Vector3 ef;
-		float el;
-		Vector3 em;
-		float en;
-		ed.x = en = ec;
-		Vector3 eo;
-		transform.localScale = eo = ed;
-		ee = previewscale / 100;
-		ef = transform.localScale;
-		float ep;
-		ef.y = ep = ee;
-		Vector3 eq;
-		transform.localScale = eq = ef;
-		el = previewscale / 100;
-		em = transform.localScale;
-		float er;
-		em.z = er = el;
-		Vector3 es;
-		transform.localScale = es = em;
+		Vector3 scale = transform.localScale;
+		scale.x = previewscale / 100;
+		transform.localScale = scale;
+		scale = transform.localScale;
+		scale.y = previewscale / 100;
+		transform.localScale = scale;
+		scale = transform.localScale;
+		scale.z = previewscale / 100;
+		transform.localScale = scale;
 	}
 	
 	public virtual void keeped()
 	{
-		float ch = previewscale / 100;
-		Vector3 ci = transform.localScale;
-		float cj;
-		Vector3 ck;
-		float cp;
-		Vector3 cq;
-		float cr;
-		ci.x = cr = ch;
-		Vector3 cs;
-		transform.localScale = cs = ci;
-		cj = previewscale / 100;
-		ck = transform.localScale;
-		float ct;
-		ck.y = ct = cj;
-		Vector3 cu;
-		transform.localScale = cu = ck;
-		cp = previewscale / 100;
-		cq = transform.localScale;
-		float cv;
-		cq.z = cv = cp;
-		Vector3 cw;
-		transform.localScale = cw = cq;
+		Vector3 scale = transform.localScale;
+		scale.x = previewscale / 100;
+		transform.localScale = scale;
+		scale = transform.localScale;
+		scale.y = previewscale / 100;
+		transform.localScale = scale;
+		scale = transform.localScale;
+		scale.z = previewscale / 100;
+		transform.localScale = scale;
 		rotateorigin = transform.rotation;
 	}
 	
@@ -126,28 +100,15 @@ public class spot_geticommon : MonoBehaviour
 	{
 		GameObject.FindGameObjectWithTag("playerspot").SendMessage("faritemrepeat", gameObject);
 		transform.localScale = scaleorigin;
-		float y = GameObject.FindGameObjectWithTag("playerspot").transform.position.x;
-		Vector3 dg = transform.position;
-		float dh;
-		Vector3 di;
-		float ds;
-		Vector3 dt;
-		float dx;
-		dg.x = dx = y;
-		Vector3 dy;
-		transform.position = dy = dg;
-		dh = GameObject.FindGameObjectWithTag("playerspot").transform.position.y - ydis;
-		di = transform.position;
-		float dz;
-		di.y = dz = dh;
-		Vector3 ea;
-		transform.position = ea = di;
-		ds = GameObject.FindGameObjectWithTag("playerspot").transform.position.z;
-		dt = transform.position;
-		float eb;
-		dt.z = eb = ds;
-		Vector3 ec;
-		transform.position = ec = dt;
+		Vector3 position = transform.position;
+		position.x = GameObject.FindGameObjectWithTag("playerspot").transform.position.x;
+		transform.position = position;
+		position = transform.position;
+		position.y = GameObject.FindGameObjectWithTag("playerspot").transform.position.y - ydis;
+		transform.position = position;
+		position = transform.position;
+		position.z = GameObject.FindGameObjectWithTag("playerspot").transform.position.z;
+		transform.position = position;
 		transform.rotation = rotateorigin;
 		renderer.materials[0].SetColor("_Color", colororigin);
 		GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
@@ -188,30 +149,15 @@ public class spot_geticommon : MonoBehaviour
 			GameObject.FindGameObjectWithTag(PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_parent")).Substring(0, 5)).gameObject.transform.parent.SendMessage(RuntimeServices.op_Addition("success", GameObject.FindGameObjectWithTag(PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_parent")).Substring(0, 5)).gameObject.name), gameObject);
 			yield return new WaitForSeconds(0.2f);
 		}
-		float ah;
-		float ju = ah = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_x"));
-		Vector3 jv;
-		Vector3 aa = jv = transform.position;
-		float ba;
-		aa.x = ba = ju;
-		Vector3 bb;
-		transform.position = bb = aa;
-		float ad;
-		float jw = ad = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_y"));
-		Vector3 jx;
-		Vector3 ac = jx = transform.position;
-		float bc;
-		ac.y = bc = jw;
-		Vector3 bd;
-		transform.position = bd = ac;
-		float ai;
-		float jy = ai = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_z"));
-		Vector3 jz;
-		Vector3 ae = jz = transform.position;
-		float bf;
-		ae.z = bf = jy;
-		Vector3 bg;
-		transform.position = bg = ae;
+		Vector3 loadposition = transform.position;
+		loadposition.x = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_x"));
+		transform.position = loadposition;
+		loadposition = transform.position;
+		loadposition.y = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_y"));
+		transform.position = loadposition;
+		loadposition = transform.position;
+		loadposition.z = PlayerPrefs.GetFloat(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name), "_z"));
+		transform.position = loadposition;
 	}
 	
 	virtual public void Main()

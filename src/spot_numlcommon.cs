@@ -19,7 +19,6 @@ public class spot_numlcommon : MonoBehaviour
 	public GameObject comingitem;
 	public IEnumerator Start()
 	{
-		bool flag = true;
 		spotmark = transform.FindChild("_spotmark").gameObject;
 		spotposition = spotmark.transform.position;
 		target = transform.FindChild("_spottarget").gameObject;
@@ -31,12 +30,10 @@ public class spot_numlcommon : MonoBehaviour
 			if (transform.parent.GetChild(i).name.Substring(0, 4) == "spot" && transform.parent.GetChild(i).name.Substring(10, transform.parent.GetChild(i).name.Length - 13) == name.Substring(10, name.Length - 10))
 			{
 				aftergameobject = transform.parent.GetChild(i).gameObject;
-				aftergameobject = transform.parent.GetChild(i).gameObject;
 				ishaveobject = true;
 			}
 			if (transform.parent.GetChild(i).name.Substring(0, 4) == "path" && transform.parent.GetChild(i).name.Substring(9, transform.parent.GetChild(i).name.Length - 12) == name.Substring(10, name.Length - 10))
 			{
-				aftergameobject = transform.parent.GetChild(i).gameObject;
 				aftergameobject = transform.parent.GetChild(i).gameObject;
 				ishaveobject = true;
 			}
@@ -51,12 +48,12 @@ public class spot_numlcommon : MonoBehaviour
 			isgiveitem = true;
 		}
 		oposition = transform.position;
-		if (isgiveitem == flag)
+		if (isgiveitem)
 		{
 			hideposition = oposition;
 			isgiveitem = true;
 		}
-		if (ishaveobject == flag)
+		if (ishaveobject)
 		{
 			hideposition = oposition;
 			hideposition.y -= 2;
@@ -88,14 +85,13 @@ public class spot_numlcommon : MonoBehaviour
 
 	public void unlocksuccess()
 	{
-		bool flag = true;
 		isunlock = true;
-		if (ishaveobject == flag)
+		if (ishaveobject)
 		{
 			transform.position = hideposition;
 			aftergameobject.transform.position = cposition;
 		}
-		if (isgiveitem == flag)
+		if (isgiveitem)
 		{
 			comingitem.transform.parent = transform.parent;
 			comingitem.transform.position = spotposition;
@@ -110,13 +106,12 @@ public class spot_numlcommon : MonoBehaviour
 
 	public void successed()
 	{
-		bool flag = true;
-		if (ishaveobject == flag)
+		if (ishaveobject)
 		{
 			transform.position = hideposition;
 			aftergameobject.transform.position = cposition;
 		}
-		if (isgiveitem == flag)
+		if (isgiveitem)
 		{
 			spotmark.transform.position = spotposition;
 			float lowery = spotposition.y - 2;
@@ -129,16 +124,15 @@ public class spot_numlcommon : MonoBehaviour
 
 	public void backrefresh()
 	{
-		bool flag = true;
-		if (isunlock == flag)
+		if (isunlock)
 		{
 			isunlock = false;
-			if (ishaveobject == flag)
+			if (ishaveobject)
 			{
 				aftergameobject.transform.position = hideposition;
 				transform.position = oposition;
 			}
-			if (isgiveitem == flag)
+			if (isgiveitem)
 			{
 				spotmark.transform.position = spotposition;
 			}

@@ -32,12 +32,11 @@ public class spot_viewcommon : MonoBehaviour
 
 	public void spacerepeat()
 	{
-		bool flag = true;
 		float sd = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
 		if (!((double)sd >= 0.5))
 		{
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
-			if (havesurp == flag)
+			if (havesurp)
 			{
 				for (int i = 0; i < transform.childCount; i++)
 				{

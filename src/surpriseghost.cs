@@ -23,11 +23,10 @@ public class surpriseghost : MonoBehaviour
 
 	public void animationend()
 	{
-		bool flag = true;
 		animation.Rewind();
 		animation.Stop();
 		GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("trystoprequest");
-		if (jack == flag)
+		if (jack)
 		{
 			GameObject.FindGameObjectWithTag("gamemanager").gameObject.SendMessage("strugglego", GameObject.FindGameObjectWithTag(ghostname).gameObject);
 		}
@@ -71,8 +70,7 @@ public class surpriseghost : MonoBehaviour
 
 	public void near()
 	{
-		bool flag = true;
-		if (typenear == flag)
+		if (typenear)
 		{
 			zero -= PlayerPrefs.GetInt("difficult") * 2;
 			if (zero < 0)

@@ -305,8 +305,7 @@ public class uicamera_savebackup : UnityEngine.MonoBehaviour
             int i = 0;
             while (10 > i)
             {
-                System.Object sv = null;
-                yield return sv;
+                yield return null;
                 i += 1;
             }
         }

@@ -39,8 +39,7 @@ public class uicamera_screen : MonoBehaviour
 
 	public virtual void Start()
 	{
-		MovieClipOverlayCameraBehaviour movieClipOverlayCameraBehaviour = (MovieClipOverlayCameraBehaviour)GetComponent(typeof(MovieClipOverlayCameraBehaviour));
-		stage = movieClipOverlayCameraBehaviour.stage;
+		stage = ((MovieClipOverlayCameraBehaviour)GetComponent(typeof(MovieClipOverlayCameraBehaviour))).stage;
 		ww = Screen.width;
 		hh = Screen.height;
 		per_x = ww/1280;
@@ -78,10 +77,9 @@ public class uicamera_screen : MonoBehaviour
 
         public virtual void indoorbool(bool boo)//실내명암조정
         {
-          bool flag = true;//boolean 형 true
           removeswf("rainclip");
           removeswf("darkclip");
-          if (boo == flag)
+          if (boo)
           {
             darkclip = new MovieClip(RuntimeServices.op_Addition("Flashs/screenfilter.swf:", "screen_indoor"));
             darkclip.looping = true;

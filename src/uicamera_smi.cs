@@ -26,8 +26,7 @@ public class uicamera_smi : MonoBehaviour
 
 	public virtual void Start()
 	{
-		MovieClipOverlayCameraBehaviour movieClipOverlayCameraBehaviour = (MovieClipOverlayCameraBehaviour)GetComponent(typeof(MovieClipOverlayCameraBehaviour));
-		stage = movieClipOverlayCameraBehaviour.stage;
+		stage = ((MovieClipOverlayCameraBehaviour)GetComponent(typeof(MovieClipOverlayCameraBehaviour))).stage;
 		ww = Screen.width;
 		hh = Screen.height;
 		per_x = ww/1280;
@@ -36,24 +35,15 @@ public class uicamera_smi : MonoBehaviour
 
 	public virtual void shdswfinit(MovieClip targetswf)//whole shadow part
 	{
-		int num = 0;
 		Color colorTransform = targetswf.colorTransform;
-		float num2;
-		colorTransform.r = num2 = num;
-		Color colorTransform2;
-		targetswf.colorTransform = colorTransform2 = colorTransform;
-		num = 0;
-		Color colorTransform3 = targetswf.colorTransform;
-		float num3;
-		colorTransform3.g = num3 = num;
-		Color colorTransform4;
-		targetswf.colorTransform = colorTransform4 = colorTransform3;
-		num = 0;
-		Color colorTransform5 = targetswf.colorTransform;
-		float num4;
-		colorTransform5.b = num4 = num;
-		Color colorTransform6;
-		targetswf.colorTransform = colorTransform6 = colorTransform5;
+		colorTransform.r = 0;
+		targetswf.colorTransform = colorTransform;
+		colorTransform = targetswf.colorTransform;
+		colorTransform.g = 0;
+		targetswf.colorTransform = colorTransform;
+		colorTransform = targetswf.colorTransform;
+		colorTransform.b = 0;
+		targetswf.colorTransform = colorTransform;
 		targetswf.scaleX = per_x*2;
 		targetswf.scaleY = per_y*2;
 		targetswf.x = ww/2+3*per_x+25*per_x;
