@@ -25,9 +25,8 @@ public class Playeranim : MonoBehaviour {
 	}
 	public virtual void walksound () {
 		if ( (manager.GetComponent(typeof(gamemanager)) as gamemanager).playerstate == "freeact" ) {
-			int neworig;
-			neworig = Random.Range(1, 6);
-			walksoundclip = Resources.Load(("sound/foot_0" + neworig), typeof(AudioClip)) as AudioClip;
+			int soundnum = Random.Range(1, 6);
+			walksoundclip = Resources.Load(("sound/foot_0" + soundnum), typeof(AudioClip)) as AudioClip;
 			AudioSource.PlayClipAtPoint(walksoundclip, transform.position,0.4f);
 			gameObject.transform.parent.gameObject.SendMessage("askspot");
 			manager.SendMessage("walk");
@@ -37,9 +36,8 @@ public class Playeranim : MonoBehaviour {
 	public virtual void runsound () {
 		if ( (manager.GetComponent(typeof(gamemanager)) as gamemanager).playerstate == "freeact" ) {
 			manager.SendMessage("run");
-			int neworig;
-			neworig = Random.Range(1, 6);
-			walksoundclip = Resources.Load(("sound/foot_0" + neworig), typeof(AudioClip)) as AudioClip;
+			int soundnum = Random.Range(1, 6);
+			walksoundclip = Resources.Load(("sound/foot_0" + soundnum), typeof(AudioClip)) as AudioClip;
 			AudioSource.PlayClipAtPoint(walksoundclip, transform.position,0.8f);
 			gameObject.transform.parent.gameObject.SendMessage("askspot");
 		}
@@ -49,9 +47,8 @@ public class Playeranim : MonoBehaviour {
 	}
 	public virtual void hue () {
 		hp = (manager.GetComponent(typeof(gamemanager)) as gamemanager).myhp;
-		int neworig;
-		neworig = Random.Range(1, 5);
-		huesoundclip = Resources.Load(("sound/vo_hue" + neworig), typeof(AudioClip)) as AudioClip;
+		int soundnum = Random.Range(1, 5);
+		huesoundclip = Resources.Load(("sound/vo_hue" + soundnum), typeof(AudioClip)) as AudioClip;
 		AudioSource.PlayClipAtPoint(huesoundclip, transform.position,0.45f - 0.005f * hp);
 		transform.localPosition = new Vector3(0,0,0);
 	}
@@ -110,8 +107,8 @@ public class Playeranim : MonoBehaviour {
 		transform.eulerAngles =new Vector3(0,180,0);
 	}
 	public virtual void struggle ( GameObject targetwraith ) {
-		var randomnum = "a";
-		var struggleclip = (targetwraith.GetComponent(typeof(Animation)) as Animation).animation.GetClip(("struggle_" + randomnum));	
+		var clipsuffix = "a";
+		var struggleclip = (targetwraith.GetComponent(typeof(Animation)) as Animation).animation.GetClip(("struggle_" + clipsuffix));	
 		animation.AddClip(struggleclip, "struggle");
 		animation["struggle"].wrapMode = WrapMode.Loop;
 		animation["struggle"].time = 0;
@@ -141,9 +138,8 @@ public class Playeranim : MonoBehaviour {
 	public virtual void jackevade () {
 		animation.Rewind("jackevade");
 		animation.CrossFade("jackevade",0.1f);
-		int neworig;
-		neworig = Random.Range(1, 5);
-		huesoundclip = Resources.Load(("sound/vo_huk" + neworig), typeof(AudioClip)) as AudioClip;
+		int soundnum = Random.Range(1, 5);
+		huesoundclip = Resources.Load(("sound/vo_huk" + soundnum), typeof(AudioClip)) as AudioClip;
 		AudioSource.PlayClipAtPoint(huesoundclip, transform.position,1f);
 	}
 	public virtual void rotateforce ( Transform target ) {

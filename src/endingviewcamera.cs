@@ -92,8 +92,8 @@ public class endingviewcamera : MonoBehaviour
 			cameraPos = targetcamera.transform.position;
 			cameraAngles = (Vector4)targetcamera.transform.eulerAngles;
 			transform.position = Vector3.Lerp(transform.position, cameraPos, speed * Time.deltaTime);
-			Quaternion b = Quaternion.Euler(cameraAngles);
-			transform.rotation = Quaternion.Slerp(transform.rotation, b, speed * Time.deltaTime);
+			Quaternion rotation = Quaternion.Euler(cameraAngles);
+			transform.rotation = Quaternion.Slerp(transform.rotation, rotation, speed * Time.deltaTime);
 			if (shake_intensity > 0)
 			{
 				transform.position = originPosition + UnityEngine.Random.insideUnitSphere * shake_intensity;

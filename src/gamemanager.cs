@@ -225,9 +225,9 @@ public class gamemanager : MonoBehaviour
         }
 
         jackbool = false;
-        int heriprex = UnityEngine.Random.Range(0,jackmax);
+        int herirandom = UnityEngine.Random.Range(0,jackmax);
 
-		if(heriprex < PlayerPrefs.GetInt("difficult")*2*(workprocess*10))heriappear();
+		if(herirandom < PlayerPrefs.GetInt("difficult")*2*(workprocess*10))heriappear();
     }
 
 	public virtual IEnumerator trysuccess()
@@ -252,9 +252,9 @@ public class gamemanager : MonoBehaviour
                 myspot.name.Substring(5,4)== "bloc"
             )
             {
-                for(int ccc = 0; ccc < myspot.transform.GetChildCount();ccc ++)
+                for(int i = 0; i < myspot.transform.GetChildCount();i ++)
                 {
-                    if(myspot.transform.GetChild(ccc).gameObject.name.Substring(0,4) == "surp") myspot.transform.GetChild(ccc).gameObject.SendMessage("success");
+                    if(myspot.transform.GetChild(i).gameObject.name.Substring(0,4) == "surp") myspot.transform.GetChild(i).gameObject.SendMessage("success");
 
                 }
             }
@@ -349,9 +349,9 @@ public class gamemanager : MonoBehaviour
         mypath = null;
 
         jackbool = false;
-        int heriprem = UnityEngine.Random.Range(0,jackmax*2);
+        int herirandom = UnityEngine.Random.Range(0,jackmax*2);
 
-        if(heriprem < PlayerPrefs.GetInt("difficult")*(workprocess*2))heriappear();
+        if(herirandom < PlayerPrefs.GetInt("difficult")*(workprocess*2))heriappear();
 
     }
 
@@ -383,9 +383,9 @@ public class gamemanager : MonoBehaviour
 
 
 
-        int heriprex = UnityEngine.Random.Range(0,jackmax*2);
+        int herirandom = UnityEngine.Random.Range(0,jackmax*2);
 
-        if(heriprex < PlayerPrefs.GetInt("difficult")*(workprocess*10))heriappear();
+        if(herirandom < PlayerPrefs.GetInt("difficult")*(workprocess*10))heriappear();
 
     }
 
@@ -477,16 +477,15 @@ public class gamemanager : MonoBehaviour
             if(playerstate == "save")	ui_save.SendMessage("gamereturnpress");
 
 
-			int ggg1 = 0;
-			ggg1 = UnityEngine.Random.Range(0,2);
+			int strugglekind = UnityEngine.Random.Range(0,2);
 
-			if(ggg1 == 1)
+			if(strugglekind == 1)
 			{
 				playerstate = "arrow";
 				ui_struggle.SendMessage("arrowgo");
 			}
 
-			else if(ggg1 == 0)
+			else if(strugglekind == 0)
 			{
 				playerstate = "repeat";
 				ui_struggle.GetComponent<struggle_repeat>().enabled = true;

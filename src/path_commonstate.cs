@@ -63,14 +63,14 @@ public class path_commonstate : MonoBehaviour
             olddistance = localdistance;
 
             // 두 오브젝트사이의 거리값
-            float num = default(float);
+            float rundistance = 0;
             if (runpoint != null) //localpathing .. 아무값도 없지 않을때(주인공이 대응한 경로가 있을 경우)
-                num = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, runpoint.gameObject.transform.position);
+                rundistance = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, runpoint.gameObject.transform.position);
             
-            float num2 = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position , pathmark.gameObject.transform.position);
-            localdistance = num;
-            if (num2 < 0.4f) GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearpathrepeat", gameObject); else GameObject.FindGameObjectWithTag("playerspot").SendMessage("farpathrepeat", gameObject);
-            if (num2 < 1.4f - PlayerPrefs.GetInt("difficult") * 0.3f) runmath(); else UnityEngine.Object.Destroy(semi);
+            float markdistance = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position , pathmark.gameObject.transform.position);
+            localdistance = rundistance;
+            if (markdistance < 0.4f) GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearpathrepeat", gameObject); else GameObject.FindGameObjectWithTag("playerspot").SendMessage("farpathrepeat", gameObject);
+            if (markdistance < 1.4f - PlayerPrefs.GetInt("difficult") * 0.3f) runmath(); else UnityEngine.Object.Destroy(semi);
         }
 
         public virtual void runmath()
@@ -84,9 +84,9 @@ public class path_commonstate : MonoBehaviour
                     if (semi != null && num == 0) semi.SendMessage("rungo");//semi가 존재할때 num=0일시 기회
                     else if (pathpoint > (72)&&semi==null)
                     {
-                        GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate((GameObject)UnityEngine.Resources.Load("prefab/appear_semi", typeof(GameObject)));
-                        gameObject.transform.position = transform.GetChild(i).transform.position;
-                        semi = gameObject;
+                        GameObject appearsemi = (GameObject)UnityEngine.Object.Instantiate((GameObject)UnityEngine.Resources.Load("prefab/appear_semi", typeof(GameObject)));
+                        appearsemi.transform.position = transform.GetChild(i).transform.position;
+                        semi = appearsemi;
                         pathpoint = UnityEngine.Random.Range(1, 20);
                         Debug.Log(semi.transform.position.x-GameObject.FindGameObjectWithTag("playerspot").transform.position.x);
                     }

@@ -301,12 +301,12 @@ public class spot_bloccommon : MonoBehaviour
 	
 	public virtual void stateload( float slot )
 	{
-		string eof = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name.Substring(10, this.name.Length - 10)), "_isunlock"));
-		if (eof == "True")
+		string state = PlayerPrefs.GetString(RuntimeServices.op_Addition(RuntimeServices.op_Addition(slot.ToString(), this.name.Substring(10, this.name.Length - 10)), "_isunlock"));
+		if (state == "True")
 		{
 			successed();
 		}
-		else if (eof == "False")
+		else if (state == "False")
 		{
 			backrefresh();
 		}

@@ -32,8 +32,8 @@ public class spot_viewcommon : MonoBehaviour
 
 	public void spacerepeat()
 	{
-		float sd = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
-		if (!((double)sd >= 0.5))
+		float distance = Vector3.Distance(GameObject.FindGameObjectWithTag("playerspot").transform.position, spotmark.gameObject.transform.position);
+		if (!((double)distance >= 0.5))
 		{
 			GameObject.FindGameObjectWithTag("playerspot").SendMessage("nearitemrepeat", gameObject);
 			if (havesurp)

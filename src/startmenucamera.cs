@@ -170,18 +170,18 @@ public class startmenucamera : MonoBehaviour {
 		}
 	}
 	public void savefiledetect(){
-		int i = 3;
-		for(int child=1; child < 4; child++){
-			if(!PlayerPrefs.HasKey (child + "_savecount")){i--;}
-			if(PlayerPrefs.GetInt (child + "_savecount") < 1){
-				PlayerPrefs.SetInt(child + "_savecount", 0);
-				PlayerPrefs.SetFloat(child + "_workprocess", 0);
-				PlayerPrefs.SetInt(child + "_difficult", 0);
-				PlayerPrefs.SetString(child + "_date", "00/00/0000");
-				PlayerPrefs.SetString(child + "_time", "00:00:00");
+		int slotcount = 3;
+		for(int slot=1; slot < 4; slot++){
+			if(!PlayerPrefs.HasKey (slot + "_savecount")){slotcount--;}
+			if(PlayerPrefs.GetInt (slot + "_savecount") < 1){
+				PlayerPrefs.SetInt(slot + "_savecount", 0);
+				PlayerPrefs.SetFloat(slot + "_workprocess", 0);
+				PlayerPrefs.SetInt(slot + "_difficult", 0);
+				PlayerPrefs.SetString(slot + "_date", "00/00/0000");
+				PlayerPrefs.SetString(slot + "_time", "00:00:00");
 			}
 		}
-		if( i < 1 ) {setlocallanguage(3);}
+		if( slotcount < 1 ) {setlocallanguage(3);}
 		if (PlayerPrefs.GetInt ("langnumber") == 0 || PlayerPrefs.GetInt ("langnumber") == null) {setlocallanguage(3);}
 	}
 	public void setlocallanguage(float num){
@@ -639,89 +639,89 @@ public class startmenucamera : MonoBehaviour {
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x +-100 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		string datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (0, 1);
-			numberinit(number,datetime);
+		string digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (0, 1);
+			numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number0");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x +-70 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (1, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (1, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number1");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + -20 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (3, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (3, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number2");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 10 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (4, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (4, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number3");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 60 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (8, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (8, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number4");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 90 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y -70 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_date").Substring (9, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_date").Substring (9, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number5");
 
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x +-100 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (0, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (0, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number6");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x +-70 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (1, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (1, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number7");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + -20 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (3, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (3, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number8");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 10 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (4, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (4, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number9");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 60 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (6, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (6, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number10");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 90 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +25 * per_y;
-		datetime = PlayerPrefs.GetString (i.ToString () + "_time").Substring (7, 1);
-		numberinit(number,datetime);
+		digit = PlayerPrefs.GetString (i.ToString () + "_time").Substring (7, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number11");
 
 
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 55 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +125 * per_y;
-		datetime = string.Format("{0:00}", PlayerPrefs.GetInt(i.ToString () + "_savecount")).Substring (0, 1);
-		numberinit(number,datetime);
+		digit = string.Format("{0:00}", PlayerPrefs.GetInt(i.ToString () + "_savecount")).Substring (0, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number12");
 		number = new p.MovieClip ("Flashs/savenext.swf:" + "number");
 		number.x = stage.getChildByName ("slot" + i.ToString () + "blood").x + 85 * per_x;
 		number.y = stage.getChildByName ("slot" + i.ToString () + "blood").y +125 * per_y;
-		datetime = string.Format("{0:00}", PlayerPrefs.GetInt(i.ToString () + "_savecount")).Substring (1, 1);
-		numberinit(number,datetime);
+		digit = string.Format("{0:00}", PlayerPrefs.GetInt(i.ToString () + "_savecount")).Substring (1, 1);
+		numberinit(number,digit);
 		slotswfinit (number, "slot" + i.ToString () + "number13");
 		if (PlayerPrefs.GetInt (i.ToString () + "_savecount") != 0 && PlayerPrefs.GetInt (i.ToString () + "_savecount") != null) {
 			difficulticon = new p.MovieClip ("Flashs/savenext.swf:" + "slotdifficult");

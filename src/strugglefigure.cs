@@ -14,11 +14,10 @@ public class strugglefigure : MonoBehaviour
 
 	public void struggle()
 	{
-		string damae;
-		damae = "a";
-		animation["struggle_" + damae].wrapMode = WrapMode.Loop;
-		animation["struggle_" + damae].time = 0;
-		animation.CrossFade("struggle_" + damae, 0.5f);
+		string clipsuffix = "a";
+		animation["struggle_" + clipsuffix].wrapMode = WrapMode.Loop;
+		animation["struggle_" + clipsuffix].time = 0;
+		animation.CrossFade("struggle_" + clipsuffix, 0.5f);
 		transform.position = playerspot.transform.FindChild("playerfigure").transform.position;
 		transform.rotation = playerspot.transform.FindChild("playerfigure").transform.rotation;
 	}

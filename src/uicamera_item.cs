@@ -398,9 +398,9 @@ public class uicamera_item : MonoBehaviour
 				}
 				else
 				{
-					var usedi = GameObject.FindGameObjectWithTag("sourceready").transform.FindChild("spot_geti_" + ((spot_geticommon)(startcamera.transform.GetChild(0)).gameObject.GetComponent(typeof(spot_geticommon))).combineobject).gameObject;
+					var combineditem = GameObject.FindGameObjectWithTag("sourceready").transform.FindChild("spot_geti_" + ((spot_geticommon)(startcamera.transform.GetChild(0)).gameObject.GetComponent(typeof(spot_geticommon))).combineobject).gameObject;
 					itemremove();
-					keepitem(usedi);
+					keepitem(combineditem);
 					viewcamera.SendMessage("oneshotsound", "success_numl");
 					if(northcamera.transform.childCount==1)northdetailrequest();
 					if(southcamera.transform.childCount==1)southdetailrequest();

@@ -556,12 +556,12 @@ public class uicamera_numl_bedroom : MonoBehaviour
 
 	public virtual void shuffle(int[] target)
 	{
-		for (int num = target.Length - 1; num > 0; num--)
+		for (int i = target.Length - 1; i > 0; i--)
 		{
-			int num2 = UnityEngine.Random.Range(0, num + 1);
-			int num3 = target[num];
-			target[num] = target[num2];
-			target[num2] = num3;
+			int j = UnityEngine.Random.Range(0, i + 1);
+			int temp = target[i];
+			target[i] = target[j];
+			target[j] = temp;
 		}
 	}
 

@@ -140,9 +140,9 @@ public class uicamera_numl_sickroom : MonoBehaviour
 		for (int i = 1; i < 10; i++)
 		{
 			float yy = hintgroup.transform.FindChild(hintname + i).localPosition.y + 0.2f;
-			Vector3 temppp = hintgroup.transform.FindChild(hintname + i).localPosition;
-			temppp.y = yy;
-			hintgroup.transform.FindChild(hintname + i).localPosition = temppp;
+			Vector3 position = hintgroup.transform.FindChild(hintname + i).localPosition;
+			position.y = yy;
+			hintgroup.transform.FindChild(hintname + i).localPosition = position;
 		}
 		for (int j = 0; j < 3; j++)
 		{
@@ -524,10 +524,10 @@ public class uicamera_numl_sickroom : MonoBehaviour
 	{
 		for (int i = target.Length - 1; i > 0; i--)
 		{
-			int objsection = UnityEngine.Random.Range(0, i + 1);
-			int objtemp = target[i];
-			target[i] = target[objsection];
-			target[objsection] = objtemp;
+			int j = UnityEngine.Random.Range(0, i + 1);
+			int temp = target[i];
+			target[i] = target[j];
+			target[j] = temp;
 		}
 	}
 }

@@ -75,11 +75,11 @@ public class uicamera_screen : MonoBehaviour
 		if(!RuntimeServices.EqualityOperator(stage.getChildByName(namae),null)) stage.removeChild(stage.getChildByName(namae));
 	}
 
-        public virtual void indoorbool(bool boo)//실내명암조정
+        public virtual void indoorbool(bool indoor)//실내명암조정
         {
           removeswf("rainclip");
           removeswf("darkclip");
-          if (boo)
+          if (indoor)
           {
             darkclip = new MovieClip(RuntimeServices.op_Addition("Flashs/screenfilter.swf:", "screen_indoor"));
             darkclip.looping = true;

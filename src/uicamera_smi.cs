@@ -61,14 +61,14 @@ public class uicamera_smi : MonoBehaviour
 		targetswf.name = "smiswf";
 		stage.addChild(targetswf);
 		targetswf.alpha = 0.4f;
-		int jinsik = 1;
+		int i = 1;
 		while (true)
 		{
-			if (jinsik < 30)
+			if (i < 30)
 			{
-				targetswf.alpha = targetswf.alpha+jinsik*0.02f;
+				targetswf.alpha = targetswf.alpha+i*0.02f;
 				yield return new WaitForSeconds(0.05f);
-				jinsik++;
+				i++;
 				continue;
 			}
 			break;
@@ -124,18 +124,18 @@ public class uicamera_smi : MonoBehaviour
 			smiclip.gotoAndStop(label);
 			shdswfinit(shdclip);
 			StartCoroutine_Auto(smiswfinit(smiclip));
-			float num = 1.4f;
-			while (num > 0)//오랜시간동안 갱신반복 시간차
+			float alpha = 1.4f;
+			while (alpha > 0)//오랜시간동안 갱신반복 시간차
 			{
-				shdclip.alpha = num;
-				smiclip.alpha = num;
+				shdclip.alpha = alpha;
+				smiclip.alpha = alpha;
 				yield return null;
-				if (num < 0.2f)
+				if (alpha < 0.2f)
 				{
 					thishide();
 					break;
 				}
-				num -= 0.02f;
+				alpha -= 0.02f;
 			}
 		}
 	}

@@ -121,13 +121,13 @@ public partial class viewcameraact : MonoBehaviour
 
 	public void unview(GameObject obj)
 	{
-		Component[] meshfilt = obj.gameObject.GetComponentsInChildren(typeof(Transform));
-		for (int i = 0; i < meshfilt.Length; i++)
+		Component[] children = obj.gameObject.GetComponentsInChildren(typeof(Transform));
+		for (int i = 0; i < children.Length; i++)
 		{
-			Transform ua = (Transform)meshfilt[i];
-			if (ua.renderer != null)
+			Transform child = (Transform)children[i];
+			if (child.renderer != null)
 			{
-				ua.renderer.enabled = false;
+				child.renderer.enabled = false;
 			}
 		}
 	}
