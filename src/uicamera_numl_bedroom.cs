@@ -228,8 +228,8 @@ public class uicamera_numl_bedroom : MonoBehaviour
 
 	public virtual void puzzleopen()
 	{
-		string text = "bedroom";
-		puzzleback = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "background"));
+		string puzzlename = "bedroom";
+		puzzleback = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", puzzlename), ".swf:"), "background"));
 		puzzleback.x = ww / 2f;
 		puzzleback.y = hh / 2f;
 		puzzleback.name = "puzzleback";
@@ -237,22 +237,22 @@ public class uicamera_numl_bedroom : MonoBehaviour
 		puzzleback.scaleY = 4f * per_y;
 		puzzleback.looping = false;
 		stage.addChild(puzzleback);
-		num0clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "wheel0"));
+		num0clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", puzzlename), ".swf:"), "wheel0"));
 		num0clip.x = 622f * per_x;
 		num0clip.y = 652f * per_y;
 		num0clip.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("num", "0"), "clip");
 		puzzleswfinit(num0clip);
-		num1clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "wheel1"));
+		num1clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", puzzlename), ".swf:"), "wheel1"));
 		num1clip.x = 622f * per_x;
 		num1clip.y = 656f * per_y;
 		num1clip.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("num", "1"), "clip");
 		puzzleswfinit(num1clip);
-		num2clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "wheel2"));
+		num2clip = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", puzzlename), ".swf:"), "wheel2"));
 		num2clip.x = 622f * per_x;
 		num2clip.y = 661f * per_y;
 		num2clip.name = RuntimeServices.op_Addition(RuntimeServices.op_Addition("num", "2"), "clip");
 		puzzleswfinit(num2clip);
-		puzzlemask = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", text), ".swf:"), "mask"));
+		puzzlemask = new pumpkin.display.MovieClip(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Flashs/numl_", puzzlename), ".swf:"), "mask"));
 		puzzlemask.x = ww / 2f;
 		puzzlemask.y = hh / 2f;
 		puzzlemask.name = "mask";

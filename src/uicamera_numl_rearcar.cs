@@ -215,8 +215,8 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		
 		public virtual void puzzleopen()
 		{
-		string target = "rearcar";
-		this.puzzleback = new MovieClip("Flashs/numl_" + target + ".swf:" + "background");
+		string puzzlename = "rearcar";
+		this.puzzleback = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "background");
 		this.puzzleback.x = this.ww / 2;
 		this.puzzleback.y = this.hh / 2;
 		this.puzzleback.name = "puzzleback";
@@ -224,22 +224,22 @@ public class uicamera_numl_rearcar : MonoBehaviour
 		this.puzzleback.scaleY = 2 * this.per_y;
 		this.puzzleback.looping = false;
 		this.stage.addChild(this.puzzleback);
-		this.num0clip = new MovieClip("Flashs/numl_" + target + ".swf:" + "numberclip");
+		this.num0clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		this.num0clip.x = 465 * this.per_x;
 		this.num0clip.y = 365 * this.per_y;
 		this.num0clip.name = "num" + "0" + "clip";
 		this.puzzleswfinit(this.num0clip);
-		this.num1clip = new MovieClip("Flashs/numl_" + target + ".swf:" + "numberclip");
+		this.num1clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		this.num1clip.x = 593 * this.per_x;
 		this.num1clip.y = 365 * this.per_y;
 		this.num1clip.name = "num" + "1" + "clip";
 		this.puzzleswfinit(this.num1clip);
-		this.num2clip = new MovieClip("Flashs/numl_" + target + ".swf:" + "numberclip");
+		this.num2clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		this.num2clip.x = 721 * this.per_x;
 		this.num2clip.y = 365 * this.per_y;
 		this.num2clip.name = "num" + "2" + "clip";
 		this.puzzleswfinit(this.num2clip);
-		this.num3clip = new MovieClip("Flashs/numl_" + target + ".swf:" + "numberclip");
+		this.num3clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		this.num3clip.x = 849 * this.per_x;
 		this.num3clip.y = 365 * this.per_y;
 		this.num3clip.name = "num" + "3" + "clip";

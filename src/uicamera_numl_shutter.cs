@@ -103,9 +103,9 @@ public class uicamera_numl_shutter : MonoBehaviour
 
 	public virtual void puzzleopen()
 	{
-		string text = "shutter";
+		string puzzlename = "shutter";
 		
-		puzzleback = new MovieClip("Flashs/numl_" + text + ".swf:" + "background");
+		puzzleback = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "background");
 		puzzleback.x = ww / 2;
 		puzzleback.y = hh / 2;
 		puzzleback.name = "puzzleback";
@@ -115,19 +115,19 @@ public class uicamera_numl_shutter : MonoBehaviour
 		stage.addChild(puzzleback);
 
 		
-		num0clip = new MovieClip("Flashs/numl_" + text + ".swf:" + "numberclip");
+		num0clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num0clip.x = 370 * per_x;
 		num0clip.y = 422 * per_y;
 		num0clip.name = "num" + "0" + "clip";
 		puzzleswfinit(num0clip);
 		
-		num1clip = new MovieClip("Flashs/numl_" + text + ".swf:" + "numberclip");
+		num1clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num1clip.x = 613 * per_x;
 		num1clip.y = 422 * per_y;
 		num1clip.name = "num" + "1" + "clip";
 		puzzleswfinit(num1clip);
 		
-		num2clip = new MovieClip("Flashs/numl_" + text + ".swf:" + "numberclip");
+		num2clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num2clip.x = 856 * per_x;
 		num2clip.y = 422 * per_y;
 		num2clip.name = "num" + "2" + "clip";

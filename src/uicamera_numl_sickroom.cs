@@ -152,8 +152,8 @@ public class uicamera_numl_sickroom : MonoBehaviour
 
 	public virtual void puzzleopen()
 	{
-		string namae = "sickroom";
-		puzzleback = new MovieClip("Flashs/numl_" + namae + ".swf:" + "background");
+		string puzzlename = "sickroom";
+		puzzleback = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "background");
 		puzzleback.x = ww / 2;
 		puzzleback.y = hh / 2;
 		puzzleback.name = "puzzleback";
@@ -161,22 +161,22 @@ public class uicamera_numl_sickroom : MonoBehaviour
 		puzzleback.scaleY = 2 * per_y;
 		puzzleback.looping = false;
 		stage.addChild(puzzleback);
-		num0clip = new MovieClip("Flashs/numl_" + namae + ".swf:" + "numberclip");
+		num0clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num0clip.x = 656 * per_x;
 		num0clip.y = 227 * per_y;
 		num0clip.name = "num" + 0 + "clip";
 		puzzleswfinit(num0clip);
-		num1clip = new MovieClip("Flashs/numl_" + namae + ".swf:" + "numberclip");
+		num1clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num1clip.x = 590 * per_x;
 		num1clip.y = 354 * per_y;
 		num1clip.name = "num" + 1 + "clip";
 		puzzleswfinit(num1clip);
-		num2clip = new MovieClip("Flashs/numl_" + namae + ".swf:" + "numberclip");
+		num2clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num2clip.x = 540 * per_x;
 		num2clip.y = 474 * per_y;
 		num2clip.name = "num" + 2 + "clip";
 		puzzleswfinit(num2clip);
-		num3clip = new MovieClip("Flashs/numl_" + namae + ".swf:" + "numberclip");
+		num3clip = new MovieClip("Flashs/numl_" + puzzlename + ".swf:" + "numberclip");
 		num3clip.x = 477 * per_x;
 		num3clip.y = 586 * per_y;
 		num3clip.name = "num" + 3 + "clip";
